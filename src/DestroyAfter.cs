@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DestroyAfter : PlayAfter {
+	protected override void PlayHandle (){
+		Destroy(gameObject);
+	}
+}

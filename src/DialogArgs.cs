@@ -1,0 +1,5 @@
+public class DialogArgs : EventBaseArgs
+{
+    public string title;
+    public string message;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class DialogConditionParam
+{
+    public GameId conditionId;
+    public MuliSkAnimParam skAnimsParam;
+}

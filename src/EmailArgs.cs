@@ -1,0 +1,6 @@
+public class EmailArgs : EventBaseArgs
+{
+    public string mail;
+    public string title;
+    public string message;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+/// <summary>
+/// EgoOptions UI for handling language option
+/// </summary>
+public class LanguageUI : BaseObject 
+{
+}

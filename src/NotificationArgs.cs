@@ -1,0 +1,6 @@
+public class NotificationArgs : EventBaseArgs
+{
+    public string title;
+    public string message;
+    public int seconds;
+}

@@ -1,0 +1,4 @@
+public class SimpleArgs : EventBaseArgs
+{
+    public string value;
+}

@@ -1,0 +1,8 @@
+/*
+ * Texture wrap modes; MirroredRepeat comes first, so it is the default value.
+ */
+namespace Spine {
+public enum TextureWrap {
+    MirroredRepeat, ClampToEdge, Repeat
+}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StageClearTrigger:TriggerObject
+{
+    public override void TurnOn ()
+    {
+        base.TurnOn ();
+        UserData.StageClearCout++;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WechatSDK : BaseObject
+{
+    public static string SPLIT_SYMBOL = "#ego#";
+}

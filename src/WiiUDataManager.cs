@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty class with no fields or methods.
+/// </summary>
+public class WiiUDataManager {
+
+}
