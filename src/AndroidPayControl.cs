@@ -28,7 +28,7 @@ public class AndroidPayControl
         int count = currentVO.count;
         if (arg is PayInfo)
         {
-            PayInfo info = arg as PayInfo;
+            PayInfo info = (PayInfo)arg;
             count = info.buyNum * count;
         }
         UserData.TotalTapeCount += count;

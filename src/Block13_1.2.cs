@@ -3,11 +3,6 @@
  * references.
  */
 using UnityEngine;
-using strange.extensions.signal.impl;
-using strange.extensions.command.impl;
-using strange.extensions.mediation.impl;
-using strange.extensions.injector.api;
-using strange.extensions.mediation.api;
 
 public enum CystaluxState 
 {

@@ -3,7 +3,6 @@
  * flips it and sends its index upward as OnBlockClick.
  */
 using UnityEngine;
-using Uzu;
 [RequireComponent(typeof(SwitchSpriteTrigger))]
 public class Block9_1 : MouseArea {
 

@@ -50,5 +50,6 @@ public enum PropId
 
     Tape = 1040,
     ShipTicket = 1041,
+    PROP_STRONG = 1042,
 
 }

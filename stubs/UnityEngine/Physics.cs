@@ -1,0 +1,293 @@
+// Stand-in for UnityEngine physics (Unity 5.x): box Collider/Collider2D, Bounds, Ray, RaycastHit(2D), Physics.RaycastAll, Physics2D.Linecast/RaycastAll.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct Bounds : IEquatable<Bounds>
+	{
+		public Vector3 center;
+		public Vector3 extents;
+
+		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.extents = size * 0.5f; }
+
+		public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
+
+		public bool Contains(Vector3 p)
+		{
+			Vector3 a = min, b = max;
+			return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z;
+		}
+
+		public bool Equals(Bounds o) { return center.Equals(o.center) && extents.Equals(o.extents); }
+		public override bool Equals(object other) { return other is Bounds && Equals((Bounds)other); }
+		public override int GetHashCode() { return center.GetHashCode() ^ (extents.GetHashCode() << 2); }
+	}
+
+	public struct Ray : IEquatable<Ray>
+	{
+		private Vector3 m_Origin;
+		private Vector3 m_Direction;
+
+		public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
+
+		public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
+		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
+
+		public Vector3 GetPoint(float distance) { return m_Origin + m_Direction * distance; }
+
+		public bool Equals(Ray o) { return m_Origin.Equals(o.m_Origin) && m_Direction.Equals(o.m_Direction); }
+		public override bool Equals(object other) { return other is Ray && Equals((Ray)other); }
+		public override int GetHashCode() { return m_Origin.GetHashCode() ^ (m_Direction.GetHashCode() << 2); }
+	}
+
+	public struct RaycastHit : IEquatable<RaycastHit>
+	{
+		public Collider collider { get; set; }
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+
+		public bool Equals(RaycastHit o)
+		{
+			return ReferenceEquals(collider, o.collider) && point.Equals(o.point) && normal.Equals(o.normal) && distance.Equals(o.distance);
+		}
+		public override bool Equals(object other) { return other is RaycastHit && Equals((RaycastHit)other); }
+		public override int GetHashCode() { return point.GetHashCode() ^ distance.GetHashCode(); }
+	}
+
+	public struct RaycastHit2D : IEquatable<RaycastHit2D>
+	{
+		// null when nothing was hit.
+		public Collider2D collider { get; set; }
+		public Vector2 point { get; set; }
+		public Vector2 normal { get; set; }
+		public float distance { get; set; }
+		// Position of the hit along the query, 0 (start) to 1 (end) for Linecast.
+		public float fraction { get; set; }
+
+		public bool Equals(RaycastHit2D o)
+		{
+			return ReferenceEquals(collider, o.collider) && point.Equals(o.point) && normal.Equals(o.normal) && distance.Equals(o.distance);
+		}
+		public override bool Equals(object other) { return other is RaycastHit2D && Equals((RaycastHit2D)other); }
+		public override int GetHashCode() { return point.GetHashCode() ^ distance.GetHashCode(); }
+	}
+
+	// A 3D box collider: world box = transform.position + center*lossyScale, size*|lossyScale|; rotation ignored.
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+
+		public Bounds bounds
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				Vector3 abs = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
+				return new Bounds(transform.position + Vector3.Scale(center, s), Vector3.Scale(size, abs));
+			}
+		}
+	}
+
+	// A 2D box collider (like BoxCollider2D): world box = transform.position + offset*lossyScale,
+	// extents size*|lossyScale|/2; rotation ignored.
+	public class Collider2D : Behaviour
+	{
+		public Vector2 offset;
+		public Vector2 size = Vector2.one;
+		public bool isTrigger;
+
+		public Bounds bounds
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				Vector3 p = transform.position;
+				Vector3 c = new Vector3(p.x + offset.x * s.x, p.y + offset.y * s.y, p.z);
+				return new Bounds(c, new Vector3(size.x * Math.Abs(s.x), size.y * Math.Abs(s.y), 0f));
+			}
+		}
+
+		public bool OverlapPoint(Vector2 point)
+		{
+			Bounds b = bounds;
+			Vector3 mn = b.min, mx = b.max;
+			return point.x >= mn.x && point.x <= mx.x && point.y >= mn.y && point.y <= mx.y;
+		}
+	}
+
+	internal static class PhysicsWorld
+	{
+		internal static bool ActiveInHierarchy(GameObject go)
+		{
+			if (go == null) return false;
+			for (Transform t = go.transform; t != null; t = t.parent)
+			{
+				if (!t.gameObject.activeSelf) return false;
+			}
+			return true;
+		}
+
+		internal static bool InMask(GameObject go, int layerMask)
+		{
+			int layer = go.layer;
+			return layer >= 0 && layer < 32 && (layerMask & (1 << layer)) != 0;
+		}
+
+		internal static List<Collider2D> Colliders2D(int layerMask)
+		{
+			List<Collider2D> list = new List<Collider2D>();
+			foreach (Object o in Object.FindObjectsOfType(typeof(Collider2D)))
+			{
+				Collider2D c = o as Collider2D;
+				if (c == null || !c.enabled) continue;
+				GameObject go = c.gameObject;
+				if (!ActiveInHierarchy(go) || !InMask(go, layerMask)) continue;
+				list.Add(c);
+			}
+			return list;
+		}
+
+		internal static List<Collider> Colliders3D(int layerMask)
+		{
+			List<Collider> list = new List<Collider>();
+			foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
+			{
+				Collider c = o as Collider;
+				if (c == null || !c.enabled) continue;
+				GameObject go = c.gameObject;
+				if (!ActiveInHierarchy(go) || !InMask(go, layerMask)) continue;
+				list.Add(c);
+			}
+			return list;
+		}
+
+		// Slab test of the ray o + d*t (t in [0, maxT]) against the box [mn, mx] over the first n axes.
+		// Returns false on a miss; tEnter 0 with axis -1 when o is inside the box.
+		internal static bool Slab(float[] o, float[] d, float[] mn, float[] mx, int n, double maxT,
+			out double tEnter, out int axis)
+		{
+			tEnter = 0; axis = -1;
+			double tExit = maxT;
+			for (int i = 0; i < n; i++)
+			{
+				if (d[i] == 0f)
+				{
+					if (o[i] < mn[i] || o[i] > mx[i]) return false;
+					continue;
+				}
+				double t1 = (mn[i] - (double)o[i]) / d[i];
+				double t2 = (mx[i] - (double)o[i]) / d[i];
+				if (t1 > t2) { double tmp = t1; t1 = t2; t2 = tmp; }
+				if (t1 > tEnter) { tEnter = t1; axis = i; }
+				if (t2 < tExit) tExit = t2;
+				if (tEnter > tExit) return false;
+			}
+			return true;
+		}
+	}
+
+	public static class Physics
+	{
+		// Every enabled 3D box on an active object in the mask that the ray enters, nearest first.
+		// Like Unity, a ray starting inside a collider does not hit it.
+		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
+		{
+			Vector3 dir = direction.normalized;
+			List<RaycastHit> hits = new List<RaycastHit>();
+			if (dir.sqrMagnitude == 0f) return hits.ToArray();
+			float[] o = { origin.x, origin.y, origin.z };
+			float[] d = { dir.x, dir.y, dir.z };
+			foreach (Collider c in PhysicsWorld.Colliders3D(layerMask))
+			{
+				Bounds b = c.bounds;
+				Vector3 mn = b.min, mx = b.max;
+				double t; int axis;
+				if (!PhysicsWorld.Slab(o, d, new[] { mn.x, mn.y, mn.z }, new[] { mx.x, mx.y, mx.z }, 3, maxDistance, out t, out axis)) continue;
+				if (axis < 0) continue;
+				RaycastHit h = new RaycastHit();
+				h.collider = c;
+				h.distance = (float)t;
+				h.point = origin + dir * (float)t;
+				Vector3 n = Vector3.zero;
+				if (axis == 0) n.x = d[0] > 0 ? -1f : 1f;
+				else if (axis == 1) n.y = d[1] > 0 ? -1f : 1f;
+				else n.z = d[2] > 0 ? -1f : 1f;
+				h.normal = n;
+				hits.Add(h);
+			}
+			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
+			return hits.ToArray();
+		}
+	}
+
+	public static class Physics2D
+	{
+		// Hits of the segment/ray against every enabled 2D box on an active object in the mask, nearest first
+		// (ties: smaller z, nearer the camera, first). A start inside a box hits it at the start with distance 0.
+		private static List<RaycastHit2D> Cast(Vector2 origin, Vector2 dir, double maxT, float length, int layerMask)
+		{
+			List<RaycastHit2D> hits = new List<RaycastHit2D>();
+			List<float> zs = new List<float>();
+			float[] o = { origin.x, origin.y };
+			float[] d = { dir.x, dir.y };
+			foreach (Collider2D c in PhysicsWorld.Colliders2D(layerMask))
+			{
+				Bounds b = c.bounds;
+				Vector3 mn = b.min, mx = b.max;
+				double t; int axis;
+				if (!PhysicsWorld.Slab(o, d, new[] { mn.x, mn.y }, new[] { mx.x, mx.y }, 2, maxT, out t, out axis)) continue;
+				RaycastHit2D h = new RaycastHit2D();
+				h.collider = c;
+				if (axis < 0)
+				{
+					h.point = origin;
+					h.normal = -dir;
+					h.distance = 0f;
+					h.fraction = 0f;
+				}
+				else
+				{
+					Vector2 p = new Vector2((float)(origin.x + dir.x * t), (float)(origin.y + dir.y * t));
+					// Put the point exactly on the face that was entered.
+					if (axis == 0) p.x = d[0] > 0 ? mn.x : mx.x; else p.y = d[1] > 0 ? mn.y : mx.y;
+					h.point = p;
+					Vector2 n = Vector2.zero;
+					if (axis == 0) n.x = d[0] > 0 ? -1f : 1f; else n.y = d[1] > 0 ? -1f : 1f;
+					h.normal = n;
+					h.distance = (float)t;
+					h.fraction = length > 0f ? (float)(t / length) : 0f;
+				}
+				int i = 0;
+				while (i < hits.Count && (hits[i].distance < h.distance || (hits[i].distance == h.distance && zs[i] <= b.center.z))) i++;
+				hits.Insert(i, h);
+				zs.Insert(i, b.center.z);
+			}
+			return hits;
+		}
+
+		// First hit along the segment start -> end (collider null when nothing is hit).
+		public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
+		{
+			Vector2 delta = end - start;
+			float len = delta.magnitude;
+			Vector2 dir = len > 0f ? new Vector2(delta.x / len, delta.y / len) : Vector2.zero;
+			List<RaycastHit2D> hits = Cast(start, dir, len, len, layerMask);
+			return hits.Count > 0 ? hits[0] : new RaycastHit2D();
+		}
+
+		// All hits along the ray, nearest first. A zero (2D) direction, as from an orthographic camera's
+		// ScreenPointToRay, gives the boxes containing the origin.
+		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance, int layerMask)
+		{
+			Vector2 dir = direction.normalized;
+			return Cast(origin, dir, distance, float.IsInfinity(distance) ? 0f : distance, layerMask).ToArray();
+		}
+	}
+}
