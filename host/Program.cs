@@ -1,5 +1,6 @@
 // Plays the engine's part: registers the scenes, loads scene 0, runs frames and reads commands from stdin.
-//   send <Object> <Method> [arg]   SendMessage to the active object of that name (how NGUI buttons reach handlers)
+//   send <Object> <Method> [arg]   SendMessage to the active object of that name (how NGUI buttons reach handlers;
+//                                  refused for a disabled UIButton)
 //   set <Object> <value>           set a UIToggle (true/false) or UISlider (0..1) value, running its onChange
 //   key <KeyCode>                  a key press (Escape is the Android back button)
 //   tap <x> <y>                    a finger touch and release at that screen position
@@ -55,6 +56,8 @@ static class Program
 		{
 			case "send":
 				GameObject go = Need(a[1]);
+				UIButton b = go.GetComponent<UIButton>();
+				if (b != null && !b.isEnabled) throw new Exception(a[1] + " is a disabled button: NGUI sends it no clicks");
 				if (a.Length > 3) go.SendMessage(a[2], (object)string.Join(" ", a, 3, a.Length - 3), SendMessageOptions.RequireReceiver);
 				else go.SendMessage(a[2]);
 				break;

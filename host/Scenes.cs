@@ -3,7 +3,7 @@
 // the engine gives them an empty scene whose only object is "LevelObject".
 using UnityEngine;
 
-static class Scenes
+public static class Scenes
 {
 	public static void Register()
 	{
@@ -76,10 +76,11 @@ static class Scenes
 	static GameObject GameScene(Transform root, MainControl main)
 	{
 		GameObject go = Obj("Game", root, false);
-		// HUD buttons: ShowPropHintWindow, ShowGameHintWindow, BacktoMainScene.
+		// HUD buttons: ShowPropHintWindow, ShowGameHintWindow, BacktoMainScene, Show (the map).
 		Button("PropHintBtn", go.transform, "Prop hints").gameObject.AddComponent<SimpleButton>();
 		Button("GameHintBtn", go.transform, "Game hint").gameObject.AddComponent<SimpleButton>();
 		Button("MenuBtn", go.transform, "Menu").gameObject.AddComponent<SimpleButton>();
+		Button("MapBtn", go.transform, "Map").gameObject.AddComponent<WindowControll>().window = WindowState.Map;
 
 		GameObject pGo = Obj("PropUI", go.transform);
 		PropUI p = pGo.AddComponent<PropUI>();
@@ -148,13 +149,12 @@ static class Scenes
 		return go;
 	}
 
-	// A window without a class: GUIControl shows and hides it with SetActive.
+	// A window without a class: GUIControl shows and hides it with SetActive. Windows close with Escape.
 	static GameObject NewGameAlert(Transform root)
 	{
 		GameObject go = Obj("NewGameAlert", root, false);
 		Text("NewGameDesc", go.transform, DialogId.newGameAlert);
 		Button("NewGameConfirmBtn", go.transform, DialogId.confirm).gameObject.AddComponent<SimpleButton>();
-		Button("NewGameCancelBtn", go.transform, DialogId.cancle).gameObject.AddComponent<WindowControll>().window = WindowState.NewGameAlert;
 		return go;
 	}
 
@@ -177,7 +177,6 @@ static class Scenes
 			item.toggle = lGo.AddComponent<UIToggle>();
 			EventDelegate.Add(item.toggle.onChange, item.ToggleChanged);
 		}
-		Button("OptionCloseBtn", go.transform, DialogId.confirm).gameObject.AddComponent<WindowControll>().window = WindowState.Option;
 		return go;
 	}
 

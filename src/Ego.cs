@@ -100,6 +100,7 @@ public static class Ego
         if (!string.IsNullOrEmpty(loadingLevel) && !loadingLevel.Equals("28") && !loadingLevel.Equals("99"))
         {
             UserData.CurrentLevel = loadingLevel;
+            UserData.HasData = true;
         }
 
         if (string.IsNullOrEmpty(loadingLevel))

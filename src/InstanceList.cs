@@ -1,9 +1,10 @@
 /*
  * Builds a grid of hCount by vCount copies of prefab under parent in Start (after every Awake, so
  * restores done in Awake are seen). Cell (i, j) is column i, row j; it sits at parent's position
- * plus i * size.x to the right and j * size.y down, and cells are created row by row in reading
- * order; copies of a hidden template object are switched on. ReadyCreat runs before the build and IsCreated after each cell is placed, before the
- * cell's own Start. GetGameObject returns null outside the grid.
+ * plus i * size.x to the right and j * size.y down. Cells are created row by row in reading order,
+ * and copies of a hidden template object are switched on. ReadyCreat runs before the build and
+ * IsCreated after each cell is placed, before the cell's own Start. GetGameObject returns null
+ * outside the grid.
  */
 using UnityEngine;
 

@@ -26,8 +26,10 @@ public abstract class GameTest : IDisposable
 			}
 	}
 
+	/// <summary>No script threw while the engine ran it.</summary>
 	public void Dispose()
 	{
+		Assert.Empty(Engine.Exceptions);
 		Engine.Reset();
 	}
 }

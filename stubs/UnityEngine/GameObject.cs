@@ -97,6 +97,7 @@ namespace UnityEngine
 			}
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
+			Object.FillSerialized(c, type, 0);
 			components.Add(c);
 			Engine.Refresh(c);
 			return c;
@@ -115,9 +116,8 @@ namespace UnityEngine
 		void Upwards(string methodName, object value, bool hasArg, SendMessageOptions options)
 		{
 			bool any = false;
-			if (activeInHierarchy)
-				for (Transform t = tr; t != null; t = t.parentRef)
-					if (Engine.Send(t.go, methodName, value, hasArg)) any = true;
+			for (Transform t = tr; t != null; t = t.parentRef)
+				if (Engine.Send(t.go, methodName, value, hasArg)) any = true;
 			Engine.NoReceiver(methodName, options, any);
 		}
 

@@ -147,6 +147,27 @@ namespace UnityEngine
 			}
 		}
 
+		// Like Unity's deserializer, a new script component gets no null string, array, list or
+		// [Serializable] class in its serialized fields.
+		internal static void FillSerialized(object o, Type type, int depth)
+		{
+			foreach (FieldInfo f in SerializedFields(type))
+			{
+				Type t = f.FieldType;
+				if (f.DeclaringType.Assembly == typeof(Object).Assembly || f.GetValue(o) != null || depth > 7) continue;
+				object v = null;
+				if (t == typeof(string)) v = string.Empty;
+				else if (t.IsArray && t.GetArrayRank() == 1 && Serializable(t.GetElementType())) v = Array.CreateInstance(t.GetElementType(), 0);
+				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Serializable(t.GetGenericArguments()[0])) v = Activator.CreateInstance(t);
+				else if (!typeof(Object).IsAssignableFrom(t) && t.IsClass && Serializable(t))
+				{
+					v = Activator.CreateInstance(t, true);
+					FillSerialized(v, t, depth + 1);
+				}
+				if (v != null) f.SetValue(o, v);
+			}
+		}
+
 		static bool Serializable(Type t)
 		{
 			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t)) return true;
