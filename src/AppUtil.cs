@@ -77,6 +77,7 @@ public static class AppUtil
     public static void ShowDialog(string title, string message)
     {
         UnityEngine.Debug.Log("【系统弹窗】:" + message);
+        EgoAndroid.getInstance().ShowDialog(title, message);
     }
 
     /**
@@ -115,7 +116,7 @@ public static class AppUtil
         UnityEngine.Debug.Log("【推送通知】:" + message + "==" + date.ToString());
         var curTime = DateTime.Now;
         double secondDis = (date - curTime).TotalSeconds;
-        EgoNotificationForAndroid.PushNotification(title, message, (int)secondDis);
+        EgoNotificationForAndroid.PushNotification(title, message, (int)Math.Round(secondDis));
     }
 
     /** 取消最后一个推送通知 */

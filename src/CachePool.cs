@@ -88,5 +88,6 @@ public class CachePool
 		data_Game27 = null;
 		hole17_1_index = 0;
 		data_26_1_type = 0;
+		data_GameTickBox = null;
 	}
 }

@@ -557,7 +557,7 @@ public class UserData
     public static bool HasData
     {
         get { return DataManager.GetData(UserKey.HasData.ToString(), false, false); }
-        set { DataManager.SetData(UserKey.HasData.ToString(), value); }
+        set { DataManager.SetData(UserKey.HasData.ToString(), value, false); }
     }
     #endregion
 

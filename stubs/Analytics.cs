@@ -6,19 +6,11 @@ namespace Umeng
 	/// <summary>Records every call as "name(arg1,arg2)" in Calls; AppKey/ChannelId are what StartWithAppKeyAndChannelId set.</summary>
 	public static class Analytics
 	{
-		public static readonly List<string> Calls = new List<string> ();
+		public static List<string> Calls = new List<string> ();
 
 		public static string AppKey { get; private set; }
 
 		public static string ChannelId { get; private set; }
-
-		// Engine.Reset: forget the calls and the keys.
-		internal static void Reset ()
-		{
-			Calls.Clear ();
-			AppKey = null;
-			ChannelId = null;
-		}
 
 		public static void StartWithAppKeyAndChannelId (string appKey, string channelId)
 		{
@@ -67,13 +59,7 @@ namespace Umeng
 /// <summary>Countly: records each emitted event as "key(count,k=v;k=v)" in Calls.</summary>
 public static class CountlyManager
 {
-	public static readonly List<string> Calls = new List<string> ();
-
-	// Engine.Reset: forget the calls.
-	internal static void Reset ()
-	{
-		Calls.Clear ();
-	}
+	public static List<string> Calls = new List<string> ();
 
 	public static void Emit (string key, long count, Dictionary<string, string> segmentation)
 	{

@@ -41,7 +41,7 @@ public static class FingerGestures
 		public bool dragging;
 	}
 
-	static readonly Dictionary<int, Finger> fingers = new Dictionary<int, Finger> ();
+	static Dictionary<int, Finger> fingers = new Dictionary<int, Finger> ();
 
 	/// <summary>Finger goes down at pos (screen pixels).</summary>
 	public static void Touch (int finger, Vector2 pos)
@@ -99,19 +99,6 @@ public static class FingerGestures
 
 		if (OnFingerUp != null)
 			OnFingerUp (finger, pos, held);
-	}
-
-	// Engine.Reset: forget fingers that are down and every subscriber.
-	internal static void Reset ()
-	{
-		fingers.Clear ();
-		OnFingerDown = null;
-		OnFingerUp = null;
-		OnFingerTap = null;
-		OnFingerSwipe = null;
-		OnFingerDragBegin = null;
-		OnFingerDragMove = null;
-		OnFingerDragEnd = null;
 	}
 
 	static float Distance (Vector2 a, Vector2 b)

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class ICloudKeyValueStore
 {
-	private static readonly Dictionary<string, string> values = new Dictionary<string, string>();
+	private static Dictionary<string, string> values = new Dictionary<string, string>();
 
 	public static bool Available = ReadAvailable();
 
@@ -56,13 +56,6 @@ public static class ICloudKeyValueStore
 			keys.Add(pair.Key);
 		}
 		if (DidChangeExternally != null) DidChangeExternally(keys.ToArray());
-	}
-
-	/// <summary>Empties the store and reads Available from the environment again.</summary>
-	public static void Reset()
-	{
-		values.Clear();
-		Available = ReadAvailable();
 	}
 
 	private static bool ReadAvailable()

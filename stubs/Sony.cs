@@ -31,22 +31,11 @@ namespace Sony.Vita.SavedGame
 		public static event EventHandler OnLogWarning;
 		public static event EventHandler OnLogError;
 
-		internal static readonly Queue<Action> pending = new Queue<Action> ();
+		internal static Queue<Action> pending = new Queue<Action> ();
 
 		public static void Initialise ()
 		{
 			Log ();
-		}
-
-		// Engine.Reset: drop queued results, open dialogs, slots in memory and every subscriber.
-		internal static void Reset ()
-		{
-			pending.Clear ();
-			OnLog = null;
-			OnLogWarning = null;
-			OnLogError = null;
-			SaveLoad.Reset ();
-			Sony.Vita.Dialog.Main.Reset ();
 		}
 
 		/// <summary>Raises the results of the save/load requests made since the last Update.</summary>
@@ -98,7 +87,7 @@ namespace Sony.Vita.SavedGame
 		public static event Main.EventHandler OnLoadError;
 		public static event Main.EventHandler OnLoadNoData;
 
-		static readonly SortedDictionary<int, byte[]> slots = new SortedDictionary<int, byte[]> ();
+		static SortedDictionary<int, byte[]> slots = new SortedDictionary<int, byte[]> ();
 		static byte[] loaded;
 		static string storePath;
 		static bool storeRead;
@@ -114,17 +103,6 @@ namespace Sony.Vita.SavedGame
 				loaded = null;
 				storeRead = false;
 			}
-		}
-
-		internal static void Reset ()
-		{
-			StorePath = Environment.GetEnvironmentVariable ("SONY_SAVEDATA_PATH");
-			OnGameSaved = null;
-			OnGameLoaded = null;
-			OnCanceled = null;
-			OnSaveError = null;
-			OnLoadError = null;
-			OnLoadNoData = null;
 		}
 
 		static SaveLoad ()
@@ -282,15 +260,6 @@ namespace Sony.Vita.Dialog
 			Log ();
 		}
 
-		internal static void Reset ()
-		{
-			OnLog = null;
-			OnLogWarning = null;
-			OnLogError = null;
-			Common.Reset ();
-			Ime.Reset ();
-		}
-
 		/// <summary>Confirms the open dialog (nobody is there to press a button), raising its result event.</summary>
 		public static void Update ()
 		{
@@ -301,12 +270,6 @@ namespace Sony.Vita.Dialog
 		{
 			if (OnLog != null)
 				OnLog (new PluginMessage ());
-		}
-
-		internal static void LogError ()
-		{
-			if (OnLogError != null)
-				OnLogError (new PluginMessage ());
 		}
 	}
 
@@ -328,15 +291,8 @@ namespace Sony.Vita.Dialog
 
 		public static event Main.EventHandler OnGotDialogResult;
 
-		static readonly Queue<string> dialogs = new Queue<string> ();
+		static Queue<string> dialogs = new Queue<string> ();
 		static EnumCommonDialogResult result;
-
-		internal static void Reset ()
-		{
-			dialogs.Clear ();
-			result = EnumCommonDialogResult.OK;
-			OnGotDialogResult = null;
-		}
 
 		public static bool ShowUserMessage (EnumUserMessageType type, bool infoBar, string str)
 		{
@@ -379,11 +335,6 @@ namespace Sony.Vita.Dialog
 		public static event Main.EventHandler OnGotIMEDialogResult;
 
 		static readonly ImeDialogResult lastResult = new ImeDialogResult ();
-
-		internal static void Reset ()
-		{
-			OnGotIMEDialogResult = null;
-		}
 
 		public static ImeDialogResult GetResult ()
 		{

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -17,12 +18,22 @@ public abstract class GameTest : IDisposable
 		foreach (Assembly assembly in new[] { typeof(Ego).Assembly, typeof(Engine).Assembly })
 			foreach (Type type in assembly.GetTypes())
 			{
-				if (type.ContainsGenericParameters || type == typeof(Engine))
+				FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				// Engine resets itself; a readonly static may be compiled in as a constant, so such types are left alone.
+				if (type.ContainsGenericParameters || type == typeof(Engine) || Array.Exists(fields, f => f.IsInitOnly))
 					continue;
-				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!field.IsLiteral && !field.IsInitOnly)
+				foreach (FieldInfo field in fields)
+					if (!field.IsLiteral)
 						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-				type.TypeInitializer?.Invoke(null, null);
+				if (type.TypeInitializer != null)
+				{
+					// Reflection's Invoke does not run a type initializer again; a direct call does.
+					DynamicMethod cctor = new DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);
+					ILGenerator il = cctor.GetILGenerator();
+					il.Emit(OpCodes.Call, type.TypeInitializer);
+					il.Emit(OpCodes.Ret);
+					((Action)cctor.CreateDelegate(typeof(Action)))();
+				}
 			}
 	}
 

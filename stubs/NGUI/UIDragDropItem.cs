@@ -1,7 +1,7 @@
 // Stand-in for NGUI 3.x: UIDragDropItem (reacts to the drag messages UICamera sends).
 using UnityEngine;
 
-// OnDragStart -> OnDragDropStart; OnDrag(delta) moves the item; OnDragEnd ->
+// OnDragStart -> OnDragDropStart; OnDragEnd ->
 // OnDragDropRelease(UICamera.hoveredObject), which puts the item back where the drag started.
 public class UIDragDropItem : MonoBehaviour
 {
@@ -23,12 +23,6 @@ public class UIDragDropItem : MonoBehaviour
 		if (!enabled || mDragging) return;
 		mDragging = true;
 		OnDragDropStart();
-	}
-
-	void OnDrag(Vector2 delta)
-	{
-		if (!mDragging) return;
-		transform.localPosition = transform.localPosition + (Vector3)delta;
 	}
 
 	void OnDragEnd()

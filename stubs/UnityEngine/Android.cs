@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class AndroidDevice
 	{
 		// Every Java call as "method(arg1,arg2)", oldest first. Engine.Reset clears it.
-		public static readonly List<string> Calls = new List<string>();
+		public static List<string> Calls = new List<string>();
 
 		// What UMengChannel answers: env UMENG_CHANNEL, default "default".
 		public static string Channel = Environment.GetEnvironmentVariable("UMENG_CHANNEL") ?? "default";

@@ -76,7 +76,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		// Adds [RequireComponent] types first; Awake (+OnEnable) at once unless inside Engine.Build.
+		// Adds [RequireComponent] types (also of base classes) first; Awake (+OnEnable) at once unless inside Engine.Build.
 		internal Component AddComponent(Type type)
 		{
 			if (destroyed) return null;
@@ -86,7 +86,8 @@ namespace UnityEngine
 				Debug.LogError("AddComponent: can't add " + type.Name);
 				return null;
 			}
-			foreach (CustomAttributeData a in type.GetCustomAttributesData())
+			for (Type k = type; k != null; k = k.BaseType) // RequireComponent is inherited
+			foreach (CustomAttributeData a in k.GetCustomAttributesData())
 			{
 				if (a.AttributeType.Name != "RequireComponent") continue;
 				foreach (CustomAttributeTypedArgument arg in a.ConstructorArguments)
