@@ -41,6 +41,7 @@ public static class Scenes
 		Obj("EgoCountly", root).AddComponent<EgoCountly>();
 		Board(root);
 		Obj("UmengManager", null).AddComponent<UmengManager>();
+		Obj("TBInputManager", null).AddComponent<TBInputManager>();
 		Obj("ICloudControl", root).AddComponent<ICloudControl>();
 		Obj("CheckAppValid", null).AddComponent<CheckAppValid>();
 

@@ -8,7 +8,8 @@ using UnityEngine;
 /// down raises OnFingerDown; moving more than 5 px from the start raises OnFingerDragBegin once, then
 /// OnFingerDragMove on every Move; release raises OnFingerDragEnd if dragging, OnFingerSwipe if the
 /// release is more than 50 px from the start (direction by the larger axis, velocity = distance / time
-/// held), OnFingerTap(…, 1) if it never dragged, and always OnFingerUp.
+/// held), OnFingerTap(…, 1) if it never dragged, and always OnFingerUp. A finger held 1 s without
+/// dragging raises OnFingerLongPress once (checked each frame by a TBInputManager).
 /// </summary>
 public static class FingerGestures
 {
@@ -21,6 +22,7 @@ public static class FingerGestures
 	public delegate void FingerDragBeginEventHandler (int fingerIndex, Vector2 fingerPos, Vector2 startPos);
 	public delegate void FingerDragMoveEventHandler (int fingerIndex, Vector2 fingerPos, Vector2 delta);
 	public delegate void FingerDragEndEventHandler (int fingerIndex, Vector2 fingerPos);
+	public delegate void FingerLongPressEventHandler (int fingerIndex, Vector2 fingerPos);
 
 	public static event FingerDownEventHandler OnFingerDown;
 	public static event FingerUpEventHandler OnFingerUp;
@@ -29,9 +31,11 @@ public static class FingerGestures
 	public static event FingerDragBeginEventHandler OnFingerDragBegin;
 	public static event FingerDragMoveEventHandler OnFingerDragMove;
 	public static event FingerDragEndEventHandler OnFingerDragEnd;
+	public static event FingerLongPressEventHandler OnFingerLongPress;
 
 	const float DragThreshold = 5f;
 	const float SwipeThreshold = 50f;
+	const float LongPressDuration = 1f;
 
 	class Finger
 	{
@@ -39,6 +43,7 @@ public static class FingerGestures
 		public Vector2 pos;
 		public float startTime;
 		public bool dragging;
+		public bool longPressed;
 	}
 
 	static Dictionary<int, Finger> fingers = new Dictionary<int, Finger> ();
@@ -101,10 +106,88 @@ public static class FingerGestures
 			OnFingerUp (finger, pos, held);
 	}
 
+	/// <summary>Raises OnFingerLongPress once for each finger held still for LongPressDuration.</summary>
+	internal static void CheckLongPress ()
+	{
+		foreach (KeyValuePair<int, Finger> kv in new List<KeyValuePair<int, Finger>> (fingers))
+		{
+			Finger f = kv.Value;
+			if (f.dragging || f.longPressed || Time.realtimeSinceStartup - f.startTime < LongPressDuration)
+				continue;
+			f.longPressed = true;
+			if (OnFingerLongPress != null)
+				OnFingerLongPress (kv.Key, f.pos);
+		}
+	}
+
 	static float Distance (Vector2 a, Vector2 b)
 	{
 		float dx = a.x - b.x, dy = a.y - b.y;
 		return (float)Math.Sqrt (dx * dx + dy * dy);
+	}
+}
+
+/// <summary>
+/// Toolbox scene component: on each finger event it picks the object under the finger (2D collider,
+/// else 3D collider, through raycastCamera or Camera.main) and calls the matching Raise method on the
+/// toolbox components of that object.
+/// </summary>
+public class TBInputManager : MonoBehaviour
+{
+	public Camera raycastCamera;
+
+	void OnEnable ()
+	{
+		FingerGestures.OnFingerDown += FingerDown;
+		FingerGestures.OnFingerUp += FingerUp;
+		FingerGestures.OnFingerTap += FingerTap;
+		FingerGestures.OnFingerLongPress += FingerLongPress;
+	}
+
+	void OnDisable ()
+	{
+		FingerGestures.OnFingerDown -= FingerDown;
+		FingerGestures.OnFingerUp -= FingerUp;
+		FingerGestures.OnFingerTap -= FingerTap;
+		FingerGestures.OnFingerLongPress -= FingerLongPress;
+	}
+
+	void Update ()
+	{
+		FingerGestures.CheckLongPress ();
+	}
+
+	void FingerDown (int index, Vector2 pos) { Raise (pos, "RaiseFingerDown", index, pos); }
+	void FingerUp (int index, Vector2 pos, float held) { Raise (pos, "RaiseFingerUp", index, pos, held); }
+	void FingerTap (int index, Vector2 pos, int count) { Raise (pos, "RaiseTap", index, pos, count); }
+	void FingerLongPress (int index, Vector2 pos) { Raise (pos, "RaiseLongPress", index, pos); }
+
+	GameObject Pick (Vector2 screenPos)
+	{
+		Camera cam = raycastCamera ? raycastCamera : Camera.main;
+		if (cam == null)
+			return null;
+		Vector2 p = cam.ScreenToWorldPoint (screenPos);
+		RaycastHit2D hit = Physics2D.Linecast (p, p, -1);
+		if (hit.collider != null)
+			return hit.collider.gameObject;
+		Ray ray = cam.ScreenPointToRay (screenPos);
+		RaycastHit[] hits = Physics.RaycastAll (ray.origin, ray.direction, float.PositiveInfinity, -1);
+		return hits.Length > 0 ? hits[0].collider.gameObject : null;
+	}
+
+	// The receivers are game classes the stand-in cannot name: their Raise method is found by name.
+	void Raise (Vector2 screenPos, string method, params object[] args)
+	{
+		GameObject go = Pick (screenPos);
+		if (go == null)
+			return;
+		foreach (TBComponent c in go.GetComponents<TBComponent> ())
+		{
+			System.Reflection.MethodInfo m = c.GetType ().GetMethod (method);
+			if (m != null)
+				m.Invoke (c, args);
+		}
 	}
 }
 

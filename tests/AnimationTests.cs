@@ -435,4 +435,28 @@ public class AnimationTests : GameTest
 		btn.gameObject.SendMessage("OnClick");
 		Assert.Equal(0, eq.Equip(first).id);
 	}
+
+	[Fact]
+	public void F6_TBReceivers()
+	{
+		string log = "";
+		Engine.Build(() =>
+		{
+			World.Camera();
+			World.Add<TBInputManager>("Input");
+			GameObject a = World.Go("A", null, -2), b = World.Go("B", null, 2);
+			a.AddComponent<Collider2D>(); b.AddComponent<Collider>();
+			a.AddComponent<TBFingerDown>().OnFingerDown += s => log += "down" + s.FingerIndex + ",";
+			a.AddComponent<TBFingerUp>().OnFingerUp += s => log += "up" + (s.TimeHeldDown < 1) + ",";
+			a.AddComponent<TBTap>().OnTap += s => log += "tap,";
+			b.AddComponent<TBLongPress>().OnLongPress += s => log += "long" + s.FingerIndex;
+		});
+		Engine.Frame();
+		World.Tap(new Vector3(-2, 0));
+		Vector2 p = World.Screen(new Vector3(2, 0));
+		FingerGestures.Touch(1, p);
+		Engine.Advance(2f); // held still: one long press (2D collider on A, 3D on B)
+		FingerGestures.Release(1, p);
+		Assert.Equal("down0,tap,upTrue,long1", log);
+	}
 }

@@ -118,11 +118,11 @@ public class PuzzleTests1 : GameTest
 	}
 
 	[Fact]
-	public void Game5_1_BothBeamsReachTheEndAfterTurningTheMirrors()
+	public void Game5_1_BeamsSplitAtMirrorsTurnedTo45DegreesReachTheEnd()
 	{
 		Boot();
 		Game5_1 game = null;
-		Transform[] arms = new Transform[2];
+		Transform[] mirrors = new Transform[2];
 		Engine.Build(() =>
 		{
 			game = Game<Game5_1>(GameId.GAME5_1);
@@ -130,33 +130,39 @@ public class PuzzleTests1 : GameTest
 			game.redPoint = World.Go("Red", game.transform, -4, -1).transform;
 			game.checkLayer = 1 << 8;
 			game.endLayer = 1 << 9;
-			GameObject end = World.Go("End", game.transform, 4, 0);
+			GameObject end = World.Go("End", game.transform, 0, -4);
 			end.layer = 9;
-			end.AddComponent<Collider2D>().size = new Vector2(1, 4);
+			end.AddComponent<Collider2D>().size = new Vector2(10, 1);
 			game.lights = new[] { World.Go("L0", game.transform), World.Go("L1", game.transform), World.Go("L2", game.transform) };
 			game.drawLine = World.Add<DrawLine>("Lines", game.transform);
 			game.drawLine.parent = game.drawLine.transform;
 			game.drawLine.lineInstance = World.Go("Line");
 			game.drawLine.lineInstance.AddComponent<LineRenderer>();
-			// Mirrors turn 90 degrees about their pivot on a tap: 1 blocks the green beam, 2 turns into the red one.
-			float[] pivots = { 0, 2, -2, -2 }, armAt = { 0, -1, 1, 0 };
+			// Thin mirrors in the beams turning 45 degrees a tap: green's upright, red's flat (both block).
 			for (int m = 0; m < 2; m++)
 			{
-				RotationScript pivot = World.Add<RotationScript>("Mirror" + m, game.transform, pivots[2 * m], pivots[2 * m + 1]);
-				MouseArea arm = Tappable<MouseArea>("Arm", pivot.transform, pivots[2 * m] + armAt[2 * m], pivots[2 * m + 1] + armAt[2 * m + 1]);
-				arm.gameObject.layer = 8;
-				arms[m] = arm.transform;
+				MouseArea mirror = Tappable<MouseArea>("Mirror" + m, game.transform, 4 * m - 2, 1 - 2 * m);
+				mirror.GetComponent<Collider2D>().size = new Vector2(0.2f, 1.2f);
+				mirror.gameObject.layer = 8;
+				RotationScript turn = mirror.gameObject.AddComponent<RotationScript>();
+				turn.speed = 45;
+				turn.initRotation = new Vector3(0, 0, 90 * m);
+				mirrors[m] = mirror.transform;
 			}
 		});
 		Engine.Frame();
-		Assert.True(game.lights[1].activeSelf);
-		World.Tap(arms[1].position);
-		Assert.False(game.lights[1].activeSelf);
+		Assert.DoesNotContain(game.lights, l => l.activeSelf);
+		// "/" splits the red beam up and away from the end
+		World.Tap(mirrors[1].position);
+		Assert.Equal(135, mirrors[1].eulerAngles.z);
 		AssertLocked(GameId.GAME5_1);
-		World.Tap(arms[1].position);
-		World.Tap(arms[0].position);
+		Assert.DoesNotContain(game.lights, l => l.activeSelf);
+		// "\" splits both down onto the end
+		World.Tap(mirrors[1].position);
+		World.Tap(mirrors[1].position);
+		Assert.True(game.lights[1].activeSelf);
+		World.Tap(mirrors[0].position);
 		Assert.True(game.lights[2].activeSelf);
-		Assert.Equal(2, game.drawLine.parent.childCount);
 		AssertSolved(GameId.GAME5_1);
 	}
 

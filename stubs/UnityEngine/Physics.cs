@@ -95,30 +95,55 @@ namespace UnityEngine
 		}
 	}
 
-	// A 2D box collider (like BoxCollider2D): world box = transform.position + offset*lossyScale,
-	// extents size*|lossyScale|/2; rotation ignored.
+	// A 2D box collider (like BoxCollider2D): an oriented box, offset*lossyScale and extents size*|lossyScale|/2,
+	// turned with the transform's world z rotation about transform.position.
 	public class Collider2D : Behaviour
 	{
 		public Vector2 offset;
 		public Vector2 size = Vector2.one;
 		public bool isTrigger;
 
+		// cos/sin of the world z rotation.
+		internal void Turn(out float c, out float s)
+		{
+			double a = transform.eulerAngles.z * Math.PI / 180.0;
+			c = (float)Math.Cos(a); s = (float)Math.Sin(a);
+		}
+
+		// The box in its own frame (world turned back by the z rotation about the world origin): centre, half size.
+		internal void LocalBox(float c, float s, out Vector2 p, out Vector2 h)
+		{
+			Vector3 sc = transform.lossyScale;
+			Vector2 o = new Vector2(offset.x * sc.x, offset.y * sc.y);
+			p = Back(transform.position, c, s) + o;
+			h = new Vector2(size.x * Math.Abs(sc.x) * 0.5f, size.y * Math.Abs(sc.y) * 0.5f);
+		}
+
+		internal static Vector2 Back(Vector2 v, float c, float s) { return new Vector2(c * v.x + s * v.y, c * v.y - s * v.x); }
+		internal static Vector2 Forth(Vector2 v, float c, float s) { return new Vector2(c * v.x - s * v.y, s * v.x + c * v.y); }
+
+		// The axis-aligned box around the turned box.
 		public Bounds bounds
 		{
 			get
 			{
-				Vector3 s = transform.lossyScale;
-				Vector3 p = transform.position;
-				Vector3 c = new Vector3(p.x + offset.x * s.x, p.y + offset.y * s.y, p.z);
-				return new Bounds(c, new Vector3(size.x * Math.Abs(s.x), size.y * Math.Abs(s.y), 0f));
+				float c, s; Vector2 p, h;
+				Turn(out c, out s);
+				LocalBox(c, s, out p, out h);
+				Vector2 m = Forth(p, c, s);
+				float ac = Math.Abs(c), as_ = Math.Abs(s);
+				Vector3 e = new Vector3(ac * h.x + as_ * h.y, as_ * h.x + ac * h.y, 0f);
+				return new Bounds(new Vector3(m.x, m.y, transform.position.z), e * 2f);
 			}
 		}
 
 		public bool OverlapPoint(Vector2 point)
 		{
-			Bounds b = bounds;
-			Vector3 mn = b.min, mx = b.max;
-			return point.x >= mn.x && point.x <= mx.x && point.y >= mn.y && point.y <= mx.y;
+			float c, s; Vector2 p, h;
+			Turn(out c, out s);
+			LocalBox(c, s, out p, out h);
+			Vector2 q = Back(point, c, s), mn = p - h, mx = p + h;
+			return q.x >= mn.x && q.x <= mx.x && q.y >= mn.y && q.y <= mx.y;
 		}
 	}
 
@@ -235,12 +260,17 @@ namespace UnityEngine
 		{
 			List<RaycastHit2D> hits = new List<RaycastHit2D>();
 			List<float> zs = new List<float>();
-			float[] o = { origin.x, origin.y };
-			float[] d = { dir.x, dir.y };
 			foreach (Collider2D c in PhysicsWorld.Colliders2D(layerMask))
 			{
-				Bounds b = c.bounds;
-				Vector3 mn = b.min, mx = b.max;
+				// Slab test in the box's own frame; point and normal are turned back to the world.
+				float cs, sn; Vector2 bp, bh;
+				c.Turn(out cs, out sn);
+				c.LocalBox(cs, sn, out bp, out bh);
+				Vector2 mn = bp - bh, mx = bp + bh;
+				Vector2 lo = Collider2D.Back(origin, cs, sn), ld = Collider2D.Back(dir, cs, sn);
+				float[] o = { lo.x, lo.y };
+				float[] d = { ld.x, ld.y };
+				float z = c.transform.position.z;
 				double t; int axis;
 				if (!PhysicsWorld.Slab(o, d, new[] { mn.x, mn.y }, new[] { mx.x, mx.y }, 2, maxT, out t, out axis)) continue;
 				RaycastHit2D h = new RaycastHit2D();
@@ -254,20 +284,20 @@ namespace UnityEngine
 				}
 				else
 				{
-					Vector2 p = new Vector2((float)(origin.x + dir.x * t), (float)(origin.y + dir.y * t));
+					Vector2 p = new Vector2((float)(lo.x + ld.x * t), (float)(lo.y + ld.y * t));
 					// Put the point exactly on the face that was entered.
 					if (axis == 0) p.x = d[0] > 0 ? mn.x : mx.x; else p.y = d[1] > 0 ? mn.y : mx.y;
-					h.point = p;
+					h.point = Collider2D.Forth(p, cs, sn);
 					Vector2 n = Vector2.zero;
 					if (axis == 0) n.x = d[0] > 0 ? -1f : 1f; else n.y = d[1] > 0 ? -1f : 1f;
-					h.normal = n;
+					h.normal = Collider2D.Forth(n, cs, sn);
 					h.distance = (float)t;
 					h.fraction = length > 0f ? (float)(t / length) : 0f;
 				}
 				int i = 0;
-				while (i < hits.Count && (hits[i].distance < h.distance || (hits[i].distance == h.distance && zs[i] <= b.center.z))) i++;
+				while (i < hits.Count && (hits[i].distance < h.distance || (hits[i].distance == h.distance && zs[i] <= z))) i++;
 				hits.Insert(i, h);
-				zs.Insert(i, b.center.z);
+				zs.Insert(i, z);
 			}
 			return hits;
 		}
