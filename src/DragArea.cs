@@ -10,13 +10,6 @@ public class DragArea : EgoDragArea
         RefreshRestric();
     }
 
-    void OnMouseOver()
-    {
-        EgoPoint2 point2 = GetRatioByPos(GetWorldPos(Input.mousePosition));
-        this.SendMessageUpwards("OnQuetzalDragDown", point2, SendMessageOptions.DontRequireReceiver);
-        RefreshRestric();
-    }
-
     protected override void OnTapUp(Vector2 fingerPos, float timeHeldDown)
     {
         base.OnTapUp(fingerPos, timeHeldDown);

@@ -4,10 +4,6 @@
  * cell number, column + row * hCount, of the block's first (left or top) cell. Each piece gets its
  * value and index and refreshes its look through UpdatePropety. GetItemByIndex finds the piece
  * covering a cell and MoveFromTo moves a piece to a new first cell.
- *
- * The default layout is an 8 by 6 board: columns 0 to 5 are the yard, and columns 6 and 7 are the
- * exit, open only on row 2, the hero's row, and closed elsewhere by hidden (showSp off) walls. The
- * hero escapes when its first cell reaches (6,2).
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -17,32 +13,9 @@ using UnityEngine;
 /// </summary>
 public class Terrain19_2 : BaseTerrain {
 
-	public BlockValue19_2[] blocks = new BlockValue19_2[] {
-		// 武功(主角): 第2行, 第1~2列
-		NewValue(1 + 2 * 8, Block19_2.Direction.Horizontal, 2, true, true),
-		// 挡住出口的竖条: 第3列, 第0~2行
-		NewValue(3 + 0 * 8, Block19_2.Direction.Vertical, 3, false, true),
-		// 挡住竖条的横条: 第4行, 第2~4列
-		NewValue(2 + 4 * 8, Block19_2.Direction.Horizontal, 3, false, true),
-		// 挡住横条的竖条: 第0列, 第3~4行
-		NewValue(0 + 3 * 8, Block19_2.Direction.Vertical, 2, false, true),
-		NewValue(4 + 0 * 8, Block19_2.Direction.Horizontal, 2, false, true),
-		NewValue(5 + 3 * 8, Block19_2.Direction.Vertical, 2, false, true),
-		// 出口两侧的隐藏墙
-		NewValue(6 + 0 * 8, Block19_2.Direction.Vertical, 2, false, false),
-		NewValue(7 + 0 * 8, Block19_2.Direction.Vertical, 2, false, false),
-		NewValue(6 + 3 * 8, Block19_2.Direction.Vertical, 3, false, false),
-		NewValue(7 + 3 * 8, Block19_2.Direction.Vertical, 3, false, false),
-	};
+	public BlockValue19_2[] blocks;
 
 	private List<Block19_2> items = new List<Block19_2>();
-
-	public Terrain19_2()
-	{
-		// 默认布局的尺寸, 可在Inspector中修改
-		hCount = 8;
-		vCount = 6;
-	}
 
 	/**************************** Create *******************************/
 	#region Create
@@ -81,17 +54,6 @@ public class Terrain19_2 : BaseTerrain {
 			items.Add(item);
 		}
 		return obj;
-	}
-
-	private static BlockValue19_2 NewValue(int index, Block19_2.Direction direction, int count, bool isHero, bool showSp)
-	{
-		BlockValue19_2 value = new BlockValue19_2();
-		value.index = index;
-		value.direction = direction;
-		value.count = count;
-		value.isHero = isHero;
-		value.showSp = showSp;
-		return value;
 	}
 
 	#endregion

@@ -43,7 +43,7 @@ public class MenuTests : GameTest
 		Menu();
 		Assert.Null(Find("Logo"));
 		Assert.Equal(SceneState.Main, GUIControl.currentScene);
-		Assert.Equal("isoland (English)", Text("Title"));
+		Assert.Equal("title (English)", Text("Title"));
 		Assert.Equal(hasData, Find("ContinueBtn").GetComponent<UIButton>().isEnabled);
 		Assert.Null(Find("Game"));
 	}
@@ -216,7 +216,7 @@ public class MenuTests : GameTest
 	{
 		Engine.SystemLanguage = system;
 		Menu();
-		Assert.Equal("isoland (" + shown + ")", Text("Title"));
+		Assert.Equal("title (" + shown + ")", Text("Title"));
 	}
 
 	[Fact]

@@ -70,7 +70,7 @@ public class ShopTests : GameTest
 		Assert.Equal(5, UserData.TotalTapeCount);
 		Assert.Equal("BuyComplete (English)", Text("BuySuccessText"));
 		Assert.False(Shown("BuyFailure"));
-		string stored = PlayerPrefs.GetString("TapeCount");
+		string stored = PlayerPrefs.GetString("TapeCount", "");
 		Assert.NotEqual("", stored);
 		Assert.NotEqual("5", stored);
 		UserData.DeleteAccountInfo(); // drops the cache: the count is read back from storage
