@@ -1,7 +1,7 @@
 /// <summary>
-/// Numbers every inventory item explicitly, from PROP_KEY at 1001 up to ShipTicket at 1041, with
+/// Numbers every inventory item explicitly, from PROP_KEY at 1001 up to PROP_STRONG at 1042, with
 /// PROP_NONE as zero. Because each value is fixed, members can be reordered without being
-/// renumbered. A new item needs the next unused number, currently 1042, since C# accepts two names
+/// renumbered. A new item needs the next unused number, currently 1043, since C# accepts two names
 /// with the same value without complaint.
 /// </summary>
 public enum PropId

@@ -35,11 +35,6 @@ public static class ICloudKeyValueStore
 		if (key != null) values.Remove(key);
 	}
 
-	public static bool HasKey(string key)
-	{
-		return key != null && values.ContainsKey(key);
-	}
-
 	/// <summary>Pushes local changes to the cloud; answers whether the store is usable.</summary>
 	public static bool Synchronize()
 	{

@@ -459,4 +459,23 @@ public class AnimationTests : GameTest
 		FingerGestures.Release(1, p);
 		Assert.Equal("down0,tap,upTrue,long1", log);
 	}
+
+	// A level object that marks itself for the check point, as EgoObject's subclasses would.
+	class Marker : EgoObject
+	{
+		public int resets;
+		public void Mark() { Marked(); }
+		public override void ResetState() { base.ResetState(); resets++; }
+	}
+
+	[Fact]
+	public void F6_CheckPointResetsMarkedObjectsOnce()
+	{
+		Marker m = World.Add<Marker>("Marker");
+		m.Mark();
+		m.Mark();
+		CheckPointManager.getInstance.Reset();
+		CheckPointManager.getInstance.Reset();
+		Assert.Equal(1, m.resets);
+	}
 }

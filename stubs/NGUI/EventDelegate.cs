@@ -72,12 +72,4 @@ public class EventDelegate
 		if (list == null || callback == null) return false;
 		return list.RemoveAll(d => d != null && d.Matches(callback)) > 0;
 	}
-
-	// Replaces the list's contents with this one callback.
-	public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-	{
-		if (list == null) return null;
-		list.Clear();
-		return Add(list, callback);
-	}
 }

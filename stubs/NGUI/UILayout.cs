@@ -18,13 +18,10 @@ internal static class NGUILayout
 	}
 }
 
-// Lays the active children out in cells, sorted by name: Horizontal fills rows of maxPerLine
-// (0 = one row) left to right, Vertical fills columns of maxPerLine top to bottom.
+// Lays the active children out in cells, sorted by name: rows of maxPerLine (0 = one row), each
+// filled left to right, one below the other.
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement { Horizontal, Vertical }
-
-	public Arrangement arrangement = Arrangement.Horizontal;
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
@@ -55,9 +52,7 @@ public class UIGrid : MonoBehaviour
 			int slot = maxPerLine > 0 ? i % maxPerLine : i;
 			Transform child = children[i];
 			float z = child.localPosition.z;
-			child.localPosition = arrangement == Arrangement.Horizontal
-				? new Vector3(slot * cellWidth, -line * cellHeight, z)
-				: new Vector3(line * cellWidth, -slot * cellHeight, z);
+			child.localPosition = new Vector3(slot * cellWidth, -line * cellHeight, z);
 		}
 	}
 }

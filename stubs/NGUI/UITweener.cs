@@ -107,13 +107,6 @@ public abstract class UITweener : MonoBehaviour
 		Play(true);
 	}
 
-	public void PlayReverse()
-	{
-		Play(false);
-	}
-
-	internal bool playingForward { get { return mDirection > 0f; } }
-
 	// Back to the start of the current direction (0 forward, 1 reverse), with the delay again.
 	public void ResetToBeginning()
 	{

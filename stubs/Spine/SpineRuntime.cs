@@ -37,9 +37,9 @@ namespace Spine
 
 	/// <summary>
 	/// Plays animations on tracks and raises Start/End/Complete/Event as Update advances time.
-	/// A non-looping entry raises Complete then End at its duration and the queued entry (AddAnimation)
-	/// starts; a looping entry raises Complete at each loop end. Durations and timed events come from
-	/// the SkeletonDataAsset (default: 1 s, no events).
+	/// A non-looping entry raises Complete then End at its duration; a looping entry raises Complete at
+	/// each loop end. Every animation lasts SkeletonDataAsset.DefaultDuration (1 s); timed events come
+	/// from the SkeletonDataAsset (none without one).
 	/// </summary>
 	public class AnimationState
 	{
@@ -58,8 +58,6 @@ namespace Spine
 			public bool loop;
 			public float time;
 			public float duration;
-			public float delay;
-			public Entry next;
 		}
 
 		readonly SkeletonDataAsset data;
@@ -75,7 +73,7 @@ namespace Spine
 			return new Entry {
 				name = animationName,
 				loop = loop,
-				duration = data != null ? data.GetDuration (animationName) : SkeletonDataAsset.DefaultDuration
+				duration = SkeletonDataAsset.DefaultDuration
 			};
 		}
 
@@ -91,7 +89,6 @@ namespace Spine
 			Entry old = tracks[trackIndex];
 			if (old != null)
 			{
-				old.next = null;
 				tracks[trackIndex] = null;
 				if (End != null)
 					End (this, trackIndex);
@@ -107,24 +104,6 @@ namespace Spine
 		public void SetAnimation (int trackIndex, string animationName, bool loop)
 		{
 			SetCurrent (trackIndex, NewEntry (animationName, loop));
-		}
-
-		/// <summary>Queues the animation after the track's last entry; delay &lt;= 0 means at its end (plus delay).</summary>
-		public void AddAnimation (int trackIndex, string animationName, bool loop, float delay)
-		{
-			Entry entry = NewEntry (animationName, loop);
-			Entry last = Current (trackIndex);
-			if (last == null)
-			{
-				SetCurrent (trackIndex, entry);
-				return;
-			}
-			while (last.next != null)
-				last = last.next;
-			if (delay <= 0)
-				delay += last.duration;
-			entry.delay = delay;
-			last.next = entry;
 		}
 
 		// Name of the animation playing on the track, or null.
@@ -183,17 +162,7 @@ namespace Spine
 				if (tracks[i] != e)
 					continue;
 
-				if (e.next != null)
-				{
-					if (now >= e.next.delay)
-					{
-						Entry next = e.next;
-						SetCurrent (i, next);
-						if (tracks[i] == next)
-							next.time = 0;
-					}
-				}
-				else if (!e.loop && now >= dur)
+				if (!e.loop && now >= dur)
 				{
 					SetCurrent (i, null);
 				}

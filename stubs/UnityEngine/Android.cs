@@ -48,7 +48,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		public AndroidJavaObject() { }
 
@@ -70,8 +70,6 @@ namespace UnityEngine
 			if (r is ReturnType) return (ReturnType)r;
 			return default(ReturnType);
 		}
-
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

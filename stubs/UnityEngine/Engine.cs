@@ -182,7 +182,6 @@ namespace UnityEngine
 		public static void KeyDown(KeyCode key) { keys.Add(key); }
 
 		public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused, true); }
-		public static void ApplicationFocus(bool focus) { Broadcast("OnApplicationFocus", focus, true); }
 		public static void ApplicationQuit()
 		{
 			Broadcast("OnApplicationQuit", null, false);

@@ -4,29 +4,18 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public struct Bounds : IEquatable<Bounds>
+	public struct Bounds
 	{
 		public Vector3 center;
 		public Vector3 extents;
 
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.extents = size * 0.5f; }
 
-		public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
-
-		public bool Contains(Vector3 p)
-		{
-			Vector3 a = min, b = max;
-			return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z;
-		}
-
-		public bool Equals(Bounds o) { return center.Equals(o.center) && extents.Equals(o.extents); }
-		public override bool Equals(object other) { return other is Bounds && Equals((Bounds)other); }
-		public override int GetHashCode() { return center.GetHashCode() ^ (extents.GetHashCode() << 2); }
 	}
 
-	public struct Ray : IEquatable<Ray>
+	public struct Ray
 	{
 		private Vector3 m_Origin;
 		private Vector3 m_Direction;
@@ -37,28 +26,17 @@ namespace UnityEngine
 		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
 
 		public Vector3 GetPoint(float distance) { return m_Origin + m_Direction * distance; }
-
-		public bool Equals(Ray o) { return m_Origin.Equals(o.m_Origin) && m_Direction.Equals(o.m_Direction); }
-		public override bool Equals(object other) { return other is Ray && Equals((Ray)other); }
-		public override int GetHashCode() { return m_Origin.GetHashCode() ^ (m_Direction.GetHashCode() << 2); }
 	}
 
-	public struct RaycastHit : IEquatable<RaycastHit>
+	public struct RaycastHit
 	{
 		public Collider collider { get; set; }
 		public Vector3 point { get; set; }
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
-
-		public bool Equals(RaycastHit o)
-		{
-			return ReferenceEquals(collider, o.collider) && point.Equals(o.point) && normal.Equals(o.normal) && distance.Equals(o.distance);
-		}
-		public override bool Equals(object other) { return other is RaycastHit && Equals((RaycastHit)other); }
-		public override int GetHashCode() { return point.GetHashCode() ^ distance.GetHashCode(); }
 	}
 
-	public struct RaycastHit2D : IEquatable<RaycastHit2D>
+	public struct RaycastHit2D
 	{
 		// null when nothing was hit.
 		public Collider2D collider { get; set; }
@@ -67,20 +45,12 @@ namespace UnityEngine
 		public float distance { get; set; }
 		// Position of the hit along the query, 0 (start) to 1 (end) for Linecast.
 		public float fraction { get; set; }
-
-		public bool Equals(RaycastHit2D o)
-		{
-			return ReferenceEquals(collider, o.collider) && point.Equals(o.point) && normal.Equals(o.normal) && distance.Equals(o.distance);
-		}
-		public override bool Equals(object other) { return other is RaycastHit2D && Equals((RaycastHit2D)other); }
-		public override int GetHashCode() { return point.GetHashCode() ^ distance.GetHashCode(); }
 	}
 
 	// A 3D box collider: world box = transform.position + center*lossyScale, size*|lossyScale|; rotation ignored.
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 

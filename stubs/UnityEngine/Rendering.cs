@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public class Material : Object
 	{
-		public Material() { }
 	}
 
 	public class Texture : Object
@@ -16,7 +15,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
@@ -102,12 +100,6 @@ namespace UnityEngine
 			Dictionary<string, bool> d = bools == null ? new Dictionary<string, bool>() : new Dictionary<string, bool>(bools);
 			d[name] = value;
 			bools = d;
-		}
-
-		public bool GetBool(string name)
-		{
-			bool v;
-			return bools != null && bools.TryGetValue(name, out v) && v;
 		}
 	}
 }
