@@ -1,6 +1,6 @@
 // Plays the engine's part: registers the scenes, loads scene 0, runs frames and reads commands from stdin.
 //   send <Object> <Method> [arg]   SendMessage to the active object of that name (how NGUI buttons reach handlers;
-//                                  refused for a disabled UIButton)
+//                                  refused for a disabled UIButton and for AndroidPayObject, the device's receiver)
 //   set <Object> <value>           set a UIToggle (true/false) or UISlider (0..1) value, running its onChange
 //   key <KeyCode>                  a key press (Escape is the Android back button)
 //   tap <x> <y>                    a finger touch and release at that screen position
@@ -55,6 +55,8 @@ static class Program
 		switch (a[0])
 		{
 			case "send":
+				// AndroidPayObject hears the device's answers (login, purchases): the player cannot give them
+				if (a[1] == "AndroidPayObject") throw new Exception("only the device speaks to AndroidPayObject");
 				GameObject go = Need(a[1]);
 				UIButton b = go.GetComponent<UIButton>();
 				if (b != null && !b.isEnabled) throw new Exception(a[1] + " is a disabled button: NGUI sends it no clicks");
