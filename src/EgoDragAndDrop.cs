@@ -100,32 +100,21 @@ public class EgoDragAndDrop : BaseObject {
 		return false;
 	}
 
-	private static bool IsActive(Transform t){
-		while(t != null){
-			if(!t.gameObject.activeSelf){
-				return false;
-			}
-			t = t.parent;
-		}
-		return true;
-	}
-
 	/// <summary>
 	/// 拾取屏幕坐标下的物体
 	/// </summary>
 	private static GameObject PickObject(Vector2 screenPos){
-		Camera camera = Camera.main;
-		if(camera == null){
+		if(Camera.main == null){
 			return null;
 		}
-		Vector3 worldPos = camera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y, 0));
+		Vector3 worldPos = EgoTool.GetWorldPos(screenPos);
 		UnityEngine.Object[] objs = UnityEngine.Object.FindObjectsOfType(typeof(Collider2D));
 		GameObject best = null;
 		bool bestIsItem = false;
 		float bestDist = 0;
 		for(int i = 0, length = objs.Length; i < length; i++){
 			Collider2D c = objs[i] as Collider2D;
-			if(c == null || !c.enabled || !IsActive(c.transform) || !c.OverlapPoint(worldPos)){
+			if(c == null || !c.enabled || !c.OverlapPoint(worldPos)){
 				continue;
 			}
 			bool isItem = c.GetComponent<EgoDragAndDrop>() != null;

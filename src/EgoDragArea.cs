@@ -52,7 +52,7 @@ public class EgoDragArea : BaseObject {
 	#region FingerGestures
 
 	private void OnFingerDownHandle(int fingerIndex, Vector2 fingerPos){
-		if(!IsHit(fingerPos)){
+		if(!EgoTool.IsHitSelf(gameObject, fingerPos)){
 			return;
 		}
 		touchFinger = fingerIndex;
@@ -70,7 +70,7 @@ public class EgoDragArea : BaseObject {
 
 	private void OnFingerTapHandle(int fingerIndex, Vector2 fingerPos, int tapCount){
 		// 点击在抬起前后都可能到达，抬起后按位置判断
-		if(touchFinger == fingerIndex || IsHit(fingerPos)){
+		if(touchFinger == fingerIndex || EgoTool.IsHitSelf(gameObject, fingerPos)){
 			OnTapClick(fingerPos, tapCount);
 		}
 	}
@@ -79,7 +79,7 @@ public class EgoDragArea : BaseObject {
 		if(dragFinger != -1){
 			return;
 		}
-		if(touchFinger != fingerIndex && !IsHit(startPos)){
+		if(touchFinger != fingerIndex && !EgoTool.IsHitSelf(gameObject, startPos)){
 			return;
 		}
 		dragFinger = fingerIndex;
@@ -133,13 +133,7 @@ public class EgoDragArea : BaseObject {
 	/// 屏幕坐标转世界坐标(z = 0)
 	/// </summary>
 	protected Vector3 GetWorldPos(Vector2 screenPos){
-		Camera camera = Camera.main;
-		if(camera == null){
-			return new Vector3(screenPos.x, screenPos.y, 0);
-		}
-		Vector3 pos = camera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y, 0));
-		pos.z = 0;
-		return pos;
+		return EgoTool.GetWorldPos(screenPos);
 	}
 
 	/// <summary>
@@ -178,17 +172,6 @@ public class EgoDragArea : BaseObject {
 	protected void RestricInRect(ref Vector2 pos){
 		pos.x = Mathf.Min(Mathf.Max(pos.x, minX), maxX);
 		pos.y = Mathf.Min(Mathf.Max(pos.y, minY), maxY);
-	}
-
-	/// <summary>
-	/// 屏幕坐标是否点中了自身的碰撞体
-	/// </summary>
-	private bool IsHit(Vector2 screenPos){
-		if(Camera.main == null){
-			return false;
-		}
-		Collider2D c = GetComponent<Collider2D>();
-		return c != null && c.enabled && c.OverlapPoint(GetWorldPos(screenPos));
 	}
 
 	#endregion

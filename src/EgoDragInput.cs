@@ -31,13 +31,13 @@ public class EgoDragInput : BaseObject {
 	#region FingerGestures
 
 	private void OnFingerSwipeHandle(int fingerIndex, Vector2 startPos, FingerGestures.SwipeDirection direction, float velocity){
-		if(IsHit(startPos)){
+		if(EgoTool.IsHitSelf(gameObject, startPos)){
 			OnEgoSwipe(startPos, direction, velocity);
 		}
 	}
 
 	private void OnFingerTapHandle(int fingerIndex, Vector2 fingerPos, int tapCount){
-		if(IsHit(fingerPos)){
+		if(EgoTool.IsHitSelf(gameObject, fingerPos)){
 			OnTapClick(fingerPos, tapCount);
 		}
 	}
@@ -54,17 +54,4 @@ public class EgoDragInput : BaseObject {
 	{ }
 
 	#endregion
-
-	/// <summary>
-	/// 屏幕坐标是否点中了自身的碰撞体
-	/// </summary>
-	private bool IsHit(Vector2 screenPos){
-		Camera camera = Camera.main;
-		if(camera == null){
-			return false;
-		}
-		Vector3 worldPos = camera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y, 0));
-		Collider2D c = GetComponent<Collider2D>();
-		return c != null && c.enabled && c.OverlapPoint(worldPos);
-	}
 }

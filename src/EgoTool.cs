@@ -192,6 +192,16 @@ public static class EgoTool {
 		return ray.GetPoint(k);
 	}
 
+	//屏幕坐标是否点中了物体自身启用的2D碰撞体
+	public static bool IsHitSelf(GameObject go,Vector2 screenPos){
+		if(Camera.main==null)return false;
+		Vector2 worldPos=GetWorldPos(screenPos);
+		foreach(Collider2D c in go.GetComponents<Collider2D>()){
+			if(c.enabled&&c.OverlapPoint(worldPos))return true;
+		}
+		return false;
+	}
+
 	public static void PlayAudio(AudioClip clip){
 		PlayAudio(clip,1f);
 	}

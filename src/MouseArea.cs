@@ -22,26 +22,9 @@ public class MouseArea : BaseObject {
 	}
 
 	private void FingerDownHandle(int fingerIndex, Vector2 fingerPos){
-		if(Camera.main == null){
-			return;
-		}
-		if(IsHit(GetWorldPos(fingerPos))){
+		if(EgoTool.IsHitSelf(gameObject, fingerPos)){
 			OnTapDown(fingerPos);
 		}
-	}
-
-	/// <summary>
-	/// 点中了自身的碰撞体
-	/// </summary>
-	private bool IsHit(Vector2 worldPos){
-		Collider2D[] colliders = gameObject.GetComponents<Collider2D>();
-		for(int i = 0, length = colliders.Length; i < length; i++){
-			Collider2D c = colliders[i];
-			if(c != null && c.enabled && c.OverlapPoint(worldPos)){
-				return true;
-			}
-		}
-		return false;
 	}
 
 	protected virtual void OnTapDown(Vector2 fingerPos){

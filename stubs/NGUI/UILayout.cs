@@ -2,30 +2,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-internal static class NGUILayout
+// What the grid and the table share: they lay the active children out, sorted by name (ordinal),
+// once in Start and again on the next Update after repositionNow is set.
+public abstract class NGUILayout : MonoBehaviour
 {
-	// The active children of t, sorted by name (ordinal), as the grid and the table lay them out.
-	internal static List<Transform> SortedActiveChildren(Transform t)
-	{
-		List<Transform> list = new List<Transform>();
-		for (int i = 0; i < t.childCount; i++)
-		{
-			Transform child = t.GetChild(i);
-			if (child != null && child.gameObject.activeSelf) list.Add(child);
-		}
-		list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		return list;
-	}
-}
-
-// Lays the active children out in cells, sorted by name: rows of maxPerLine (0 = one row), each
-// filled left to right, one below the other.
-public class UIGrid : MonoBehaviour
-{
-	public int maxPerLine = 0;
-	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-
 	// Set to lay the children out again on the next Update.
 	public bool repositionNow = false;
 
@@ -43,9 +23,32 @@ public class UIGrid : MonoBehaviour
 		}
 	}
 
-	public void Reposition()
+	public abstract void Reposition();
+
+	protected List<Transform> SortedActiveChildren()
 	{
-		List<Transform> children = NGUILayout.SortedActiveChildren(transform);
+		List<Transform> list = new List<Transform>();
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			Transform child = transform.GetChild(i);
+			if (child != null && child.gameObject.activeSelf) list.Add(child);
+		}
+		list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
+		return list;
+	}
+}
+
+// Lays the active children out in cells, sorted by name: rows of maxPerLine (0 = one row), each
+// filled left to right, one below the other.
+public class UIGrid : NGUILayout
+{
+	public int maxPerLine = 0;
+	public float cellWidth = 200f;
+	public float cellHeight = 200f;
+
+	public override void Reposition()
+	{
+		List<Transform> children = SortedActiveChildren();
 		for (int i = 0; i < children.Count; i++)
 		{
 			int line = maxPerLine > 0 ? i / maxPerLine : 0;
@@ -59,31 +62,14 @@ public class UIGrid : MonoBehaviour
 
 // Lays the active children out in a table, sorted by name: columns per row (0 = one row), each
 // cell as large as the child's widget (100 x 100 without one) plus padding on each side.
-public class UITable : MonoBehaviour
+public class UITable : NGUILayout
 {
 	public int columns = 0;
 	public Vector2 padding = Vector2.zero;
 
-	// Set to lay the children out again on the next Update.
-	public bool repositionNow = false;
-
-	void Start()
+	public override void Reposition()
 	{
-		Reposition();
-	}
-
-	void Update()
-	{
-		if (repositionNow)
-		{
-			repositionNow = false;
-			Reposition();
-		}
-	}
-
-	public void Reposition()
-	{
-		List<Transform> children = NGUILayout.SortedActiveChildren(transform);
+		List<Transform> children = SortedActiveChildren();
 		float x = 0f, y = 0f, rowHeight = 0f;
 		int column = 0;
 		for (int i = 0; i < children.Count; i++)

@@ -16,7 +16,7 @@ namespace UnityEngine
 				foreach (Object o in Object.FindObjectsOfType(typeof(Camera)))
 				{
 					Camera c = o as Camera;
-					if (c != null && c.enabled && PhysicsWorld.ActiveInHierarchy(c.gameObject)) return c;
+					if (c != null && c.enabled) return c;
 				}
 				return null;
 			}

@@ -119,16 +119,6 @@ namespace UnityEngine
 
 	internal static class PhysicsWorld
 	{
-		internal static bool ActiveInHierarchy(GameObject go)
-		{
-			if (go == null) return false;
-			for (Transform t = go.transform; t != null; t = t.parent)
-			{
-				if (!t.gameObject.activeSelf) return false;
-			}
-			return true;
-		}
-
 		internal static bool InMask(GameObject go, int layerMask)
 		{
 			int layer = go.layer;
@@ -141,10 +131,7 @@ namespace UnityEngine
 			foreach (Object o in Object.FindObjectsOfType(typeof(Collider2D)))
 			{
 				Collider2D c = o as Collider2D;
-				if (c == null || !c.enabled) continue;
-				GameObject go = c.gameObject;
-				if (!ActiveInHierarchy(go) || !InMask(go, layerMask)) continue;
-				list.Add(c);
+				if (c != null && c.enabled && InMask(c.gameObject, layerMask)) list.Add(c);
 			}
 			return list;
 		}
@@ -155,10 +142,7 @@ namespace UnityEngine
 			foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
 			{
 				Collider c = o as Collider;
-				if (c == null || !c.enabled) continue;
-				GameObject go = c.gameObject;
-				if (!ActiveInHierarchy(go) || !InMask(go, layerMask)) continue;
-				list.Add(c);
+				if (c != null && c.enabled && InMask(c.gameObject, layerMask)) list.Add(c);
 			}
 			return list;
 		}
