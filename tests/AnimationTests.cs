@@ -18,8 +18,6 @@ public class AnimationTests : GameTest
 
 	static string Anim(Component c) { return c.GetComponent<SkeletonAnimation>().AnimationName; }
 
-	static void MainScene() { Scenes.Register(); Application.LoadLevel(0); Engine.Advance(4f); }
-
 	static string Said() { return Ego.MainControl.dialogUI.dialogText.text; }
 
 	static string Dialog(DialogId id) { return ConfigManager.GetDialogConfig(id).dialog; }
@@ -36,7 +34,7 @@ public class AnimationTests : GameTest
 	[Fact]
 	public void F1_SKAnimTrigger_DialogsAndChain()
 	{
-		MainScene();
+		World.MainMenu();
 		SKAnimTrigger t = null;
 		TriggerObject done = null;
 		Engine.Build(() =>
@@ -206,7 +204,7 @@ public class AnimationTests : GameTest
 	[Fact]
 	public void F2_LevelEndAnim()
 	{
-		MainScene();
+		World.MainMenu();
 		GameObject[] pages = new GameObject[3];
 		GameObject spark = null;
 		Engine.Build(() =>
@@ -369,7 +367,7 @@ public class AnimationTests : GameTest
 	[Fact]
 	public void F5_Guide()
 	{
-		MainScene();
+		World.MainMenu();
 		GuideManager mgr = null;
 		TriggerObject tapped = null;
 		Engine.Build(() =>

@@ -28,13 +28,6 @@ public class PlatformTests : GameTest
 		Engine.PrefsPath = prefs;
 	}
 
-	static void MainMenu()
-	{
-		Scenes.Register();
-		Application.LoadLevel(0);
-		Engine.Advance(4f);
-	}
-
 	static bool ContinueEnabled() { return GameObject.Find("ContinueBtn").GetComponent<UIButton>().isEnabled; }
 
 	static void PlayLevel3()
@@ -52,11 +45,11 @@ public class PlatformTests : GameTest
 		try
 		{
 			Engine.PrefsPath = prefs;
-			MainMenu();
+			World.MainMenu();
 			UserData.AddProp(PropId.PROP_KEY, 2);
 			PlayLevel3();
 			Restart(prefs);
-			MainMenu();
+			World.MainMenu();
 			Assert.True(ContinueEnabled());
 			Assert.Equal("3", UserData.CurrentLevel);
 			Assert.Equal(2, UserData.GetPropCount(PropId.PROP_KEY));
@@ -75,7 +68,7 @@ public class PlatformTests : GameTest
 	public void WithICloudTheDataGoesToTheStoreAndOtherDevicesResync()
 	{
 		ICloudKeyValueStore.Available = true;
-		MainMenu();
+		World.MainMenu();
 		PlayLevel3();
 		Assert.Equal("3", ICloudKeyValueStore.GetString("CurrentLevel"));
 		Assert.Null(PlayerPrefs.GetString("CurrentLevel", null));
@@ -167,7 +160,7 @@ public class PlatformTests : GameTest
 		try
 		{
 			Engine.PrefsPath = prefs;
-			MainMenu();
+			World.MainMenu();
 			Assert.Equal("default", Umeng.Analytics.ChannelId);
 			Assert.Contains("Event(channel,default)", Umeng.Analytics.Calls);
 			Assert.Contains("channel(1,param=default;version=1.0)", CountlyManager.Calls);
@@ -179,7 +172,7 @@ public class PlatformTests : GameTest
 			Engine.ApplicationPause(false);
 			Assert.Equal(new[] { "onPause()", "onResume(,default)" }, Umeng.Analytics.Calls);
 			Restart(prefs);
-			MainMenu();
+			World.MainMenu();
 			Assert.DoesNotContain("Event(channel,default)", Umeng.Analytics.Calls);
 		}
 		finally { File.Delete(prefs); }
@@ -197,7 +190,7 @@ public class PlatformTests : GameTest
 	[Fact]
 	public void NoAdIsShownAndTheBackKeyStillWorks()
 	{
-		MainMenu();
+		World.MainMenu();
 		bool finished = false;
 		Ego.ShowAd(() => finished = true);
 		Assert.False(finished);

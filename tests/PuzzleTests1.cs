@@ -7,18 +7,8 @@ public class PuzzleTests1 : GameTest
 	// The main menu (MainControl, UI) is up, as when a level was entered from it; then a world camera.
 	static void Boot()
 	{
-		Scenes.Register();
-		Application.LoadLevel(0);
-		Engine.Advance(4f);
+		World.MainMenu();
 		World.Camera();
-	}
-
-	static T Game<T>(GameId id) where T : BaseMiniGame
-	{
-		T game = World.Add<T>("Puzzle");
-		game.gameId = id;
-		game.levelFrom = "3";
-		return game;
 	}
 
 	static T Tappable<T>(string name, Transform parent, float x, float y) where T : Component
@@ -63,7 +53,7 @@ public class PuzzleTests1 : GameTest
 		EgoDragSlide[] slides = new EgoDragSlide[4];
 		Engine.Build(() =>
 		{
-			game = Game<Game2_1>(GameId.GAME2_1);
+			game = World.Game<Game2_1>(GameId.GAME2_1, "3");
 			for (int i = 0; i < 4; i++)
 			{
 				EgoDragSlide s = slides[i] = World.Add<EgoDragSlide>("Slide" + i, game.transform, 0, 3 - 2 * i);
@@ -93,7 +83,7 @@ public class PuzzleTests1 : GameTest
 		LoopActive[] flowers = new LoopActive[4];
 		Engine.Build(() =>
 		{
-			Game3_1 game = Game<Game3_1>(GameId.GAME3_1);
+			Game3_1 game = World.Game<Game3_1>(GameId.GAME3_1, "3");
 			for (int i = 0; i < 4; i++)
 			{
 				flowers[i] = Tappable<LoopActive>("Flower" + i, game.transform, 2 * i - 3, 0);
@@ -125,7 +115,7 @@ public class PuzzleTests1 : GameTest
 		Transform[] mirrors = new Transform[2];
 		Engine.Build(() =>
 		{
-			game = Game<Game5_1>(GameId.GAME5_1);
+			game = World.Game<Game5_1>(GameId.GAME5_1, "3");
 			game.greenPoint = World.Go("Green", game.transform, -4, 1).transform;
 			game.redPoint = World.Go("Red", game.transform, -4, -1).transform;
 			game.checkLayer = 1 << 8;
@@ -172,7 +162,7 @@ public class PuzzleTests1 : GameTest
 		Boot();
 		Engine.Build(() =>
 		{
-			Game6_1 game = Game<Game6_1>(GameId.GAME6_1);
+			Game6_1 game = World.Game<Game6_1>(GameId.GAME6_1, "3");
 			BlockList6_1 list = game.blockList = World.Add<BlockList6_1>("List", game.transform, -1, 1);
 			// 3x3, the centre cross dark
 			list.states = new[] { true, false, true, false, false, false, true, false, true };
@@ -206,8 +196,8 @@ public class PuzzleTests1 : GameTest
 		{
 			BaseMiniGame game = kind switch
 			{
-				"Game9_1" => Game<Game9_1>(id), "Game15_1" => Game<Game15_1>(id), "Game7_3" => Game<Game7_3>(id),
-				"Game19_1" => Game<Game19_1>(id), _ => Game<Game20_2_1>(id)
+				"Game9_1" => World.Game<Game9_1>(id, "3"), "Game15_1" => World.Game<Game15_1>(id, "3"), "Game7_3" => World.Game<Game7_3>(id, "3"),
+				"Game19_1" => World.Game<Game19_1>(id, "3"), _ => World.Game<Game20_2_1>(id, "3")
 			};
 			Block9_1[] cells = new Block9_1[4];
 			for (int i = 0; i < 4 && (game is Game7_3 || game is Game19_1); i++)

@@ -8,13 +8,6 @@ public class PuzzleTests2 : GameTest
 	// GameTest's TypeInitializer.Invoke does not rerun static initializers on .NET 10: Screen is left 0x0.
 	public PuzzleTests2() { Screen.width = 1280; Screen.height = 720; }
 
-	static T Game<T>(GameId id) where T : BaseMiniGame
-	{
-		T game = World.Add<T>(typeof(T).Name);
-		game.gameId = id;
-		return game;
-	}
-
 	// A drag area under the game whose box covers w x h cells around (x, y).
 	static void Area<T>(Component game, float x, float y, float w, float h) where T : Component
 	{
@@ -55,7 +48,7 @@ public class PuzzleTests2 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game7_1 game = Game<Game7_1>(GameId.GAME7_1);
+			Game7_1 game = World.Game<Game7_1>(GameId.GAME7_1);
 			game.terrainList = World.Add<QuetzalTerrain>("Terrain", game.transform);
 			game.terrainList.parent = game.terrainList.transform;
 			game.quetzalList = World.Add<QuetzalList>("Chain", game.transform);
@@ -82,7 +75,7 @@ public class PuzzleTests2 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game10_1 game = Game<Game10_1>(GameId.GAME10_1);
+			Game10_1 game = World.Game<Game10_1>(GameId.GAME10_1);
 			game.checkLayer = 1 << 8;
 			game.endLayer = 1 << 9;
 			Terrain10_1 t = World.Add<Terrain10_1>("Blocks", game.transform);
@@ -120,7 +113,7 @@ public class PuzzleTests2 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			ChessmanGame game = Game<ChessmanGame>(GameId.GAME21_1);
+			ChessmanGame game = World.Game<ChessmanGame>(GameId.GAME21_1);
 			game.terrain = World.Add<BaseTerrain>("Grid", game.transform, -2, 2);
 			game.terrain.parent = game.terrain.transform;
 			game.terrain.hCount = game.terrain.vCount = 5;
@@ -154,7 +147,7 @@ public class PuzzleTests2 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game19_2 game = Game<Game19_2>(GameId.Door_19_GAME);
+			Game19_2 game = World.Game<Game19_2>(GameId.Door_19_GAME);
 			game.terrain = t = World.Add<Terrain19_2>("Board", game.transform, -4, 3);
 			t.hCount = 8;
 			t.vCount = 6;
@@ -201,7 +194,7 @@ public class PuzzleTests2 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game13_1 game = Game<Game13_1>(GameId.GAME13_LAND);
+			Game13_1 game = World.Game<Game13_1>(GameId.GAME13_LAND);
 			game.row = 1;
 			game.maxCount = 3;
 			// Tiles A (yellow down), C (blue up), B (yellow up, blue down): solved as A, B, C.
@@ -239,7 +232,7 @@ public class PuzzleTests2 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game20_1 game = Game<Game20_1>(GameId.GAME20_1);
+			Game20_1 game = World.Game<Game20_1>(GameId.GAME20_1);
 			int[] start = { 270, 0, 180, 270 };
 			for (int i = 0; i < 4; i++)
 			{

@@ -14,22 +14,6 @@ public class PuzzleTests3 : GameTest
 		return area;
 	}
 
-	static T Game<T>(GameId id, string levelFrom = "") where T : BaseMiniGame
-	{
-		T game = World.Add<T>(typeof(T).Name);
-		game.gameId = id;
-		game.levelFrom = levelFrom;
-		return game;
-	}
-
-	// The main menu (MainControl, dialog UI...), which a level return needs.
-	static void MainMenu()
-	{
-		Scenes.Register();
-		Application.LoadLevel(0);
-		Engine.Advance(4f);
-	}
-
 	static void Swipe(float x, float dy) { World.Drag(new Vector3(x, 0), new Vector3(x, dy)); Engine.Advance(1.1f); }
 
 	[Fact]
@@ -39,7 +23,7 @@ public class PuzzleTests3 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game20_2 game = Game<Game20_2>(GameId.GAME20_2);
+			Game20_2 game = World.Game<Game20_2>(GameId.GAME20_2);
 			for (int i = 0; i < 2; i++)
 			{
 				e[i] = World.Add<Element20_2>("Strip", game.transform, i * 4 - 2);
@@ -71,7 +55,7 @@ public class PuzzleTests3 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game22_1 game = Game<Game22_1>(GameId.GAME22_1);
+			Game22_1 game = World.Game<Game22_1>(GameId.GAME22_1);
 			for (int i = 0; i < 2; i++)
 			{
 				s[i] = World.Add<NumberSwitch>("Switch", game.transform);
@@ -98,13 +82,13 @@ public class PuzzleTests3 : GameTest
 	[InlineData(true, 3, 3, 3, false)]
 	public void Game26_1_PhoneDigits(bool solved, int a, int b, int type, bool achieve)
 	{
-		MainMenu();
+		World.MainMenu();
 		if (solved) UserData.UnlockGame(GameId.GAME26_1);
 		CachePool.data_26_1_type = -1;
 		Block26_1[] blocks = new Block26_1[2];
 		Engine.Build(() =>
 		{
-			Game26_1 game = Game<Game26_1>(GameId.GAME26_1, "26");
+			Game26_1 game = World.Game<Game26_1>(GameId.GAME26_1, "26");
 			for (int i = 0; i < 2; i++)
 			{
 				blocks[i] = World.Add<Block26_1>("Block", game.transform);
@@ -171,7 +155,7 @@ public class PuzzleTests3 : GameTest
 		Engine.Build(() =>
 		{
 			World.Camera();
-			Game11_2 game = Game<Game11_2>(GameId.GAME_11_2_GAME);
+			Game11_2 game = World.Game<Game11_2>(GameId.GAME_11_2_GAME);
 			game.propAreas = new PropAreaExtra[2];
 			for (int i = 0; i < 2; i++)
 			{

@@ -19,6 +19,23 @@ public static class World
 		return Go(name, parent, x, y).AddComponent<T>();
 	}
 
+	/// <summary>Starts the program as the host does: the logo scene, then the main menu.</summary>
+	public static void MainMenu()
+	{
+		Scenes.Register();
+		Application.LoadLevel(0);
+		Engine.Advance(4f);
+	}
+
+	/// <summary>A puzzle object ("Puzzle") for that game, returning to levelFrom once solved.</summary>
+	public static T Game<T>(GameId id, string levelFrom = "") where T : BaseMiniGame
+	{
+		T game = Add<T>("Puzzle");
+		game.gameId = id;
+		game.levelFrom = levelFrom;
+		return game;
+	}
+
 	/// <summary>An orthographic main camera at the origin (size 5 on a 1280x720 screen).</summary>
 	public static Camera Camera()
 	{

@@ -340,10 +340,8 @@ public class WorldTests : GameTest
 	[Fact]
 	public void PuzzleProgressSurvivesVisitsUntilNewGame()
 	{
-		Scenes.Register();
 		Engine.RegisterScene(40, "Level3_1", Flowers);
-		Application.LoadLevel(0);
-		Engine.Advance(4f);
+		World.MainMenu();
 		Ego.GotoLevel("3_1");
 		Engine.Advance(1f);
 		Tap(0);
