@@ -1,6 +1,7 @@
 // Plays the engine's part: registers the scenes, loads scene 0, runs frames and reads commands from stdin.
-//   send <Object> <Method> [arg]   SendMessage to the active object of that name (how NGUI buttons reach handlers;
-//                                  refused for a disabled UIButton and for AndroidPayObject, the device's receiver)
+//   send <Object> <Method> [arg]   SendMessage to the active object of that name, only what a touch reaches: UICamera's
+//                                  event messages (OnClick, OnPress, ...) and public handler methods, as a button's
+//                                  EventDelegate calls them; refused for a disabled UIButton and for AndroidPayObject
 //   set <Object> <value>           set a UIToggle (true/false) or UISlider (0..1) value, running its onChange
 //   key <KeyCode>                  a key press (Escape is the Android back button)
 //   tap <x> <y>                    a finger touch and release at that screen position
@@ -11,11 +12,16 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
+	// The messages UICamera sends to the touched object.
+	static readonly string[] touchMessages = { "OnHover", "OnPress", "OnSelect", "OnClick", "OnDoubleClick",
+		"OnDragStart", "OnDrag", "OnDragOver", "OnDragOut", "OnDragEnd", "OnDrop", "OnKey", "OnScroll", "OnTooltip" };
+
 	static void Main()
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
@@ -50,7 +56,8 @@ static class Program
 		Engine.ApplicationQuit();
 	}
 
-	static void Run(string[] a)
+	// One typed command; a refused one throws with the reason.
+	public static void Run(string[] a)
 	{
 		switch (a[0])
 		{
@@ -60,6 +67,7 @@ static class Program
 				GameObject go = Need(a[1]);
 				UIButton b = go.GetComponent<UIButton>();
 				if (b != null && !b.isEnabled) throw new Exception(a[1] + " is a disabled button: NGUI sends it no clicks");
+				if (!Reachable(go, a[2])) throw new Exception(a[2] + " is neither a touch message nor a public handler of " + a[1]);
 				if (a.Length > 3) go.SendMessage(a[2], (object)string.Join(" ", a, 3, a.Length - 3), SendMessageOptions.RequireReceiver);
 				else go.SendMessage(a[2]);
 				break;
@@ -91,6 +99,15 @@ static class Program
 				throw new Exception("unknown command " + a[0] + " (send, set, key, tap, wait, show)");
 		}
 		for (int i = 0; i < 5; i++) Engine.Frame();
+	}
+
+	static bool Reachable(GameObject go, string method)
+	{
+		if (Array.IndexOf(touchMessages, method) >= 0) return true;
+		foreach (Component c in go.GetComponents<Component>())
+			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+				if (m.Name == method && !m.DeclaringType.IsAssignableFrom(typeof(MonoBehaviour))) return true;
+		return false;
 	}
 
 	static GameObject Need(string name)

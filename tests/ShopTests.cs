@@ -6,14 +6,6 @@ using Xunit;
 // Section D: tapes, hint window, shop and billing, restore, achievements.
 public class ShopTests : GameTest
 {
-	// The main scene with its windows (host/Scenes.cs).
-	static void LoadMain()
-	{
-		Scenes.Register();
-		Application.LoadLevel(1);
-		Engine.Frame();
-	}
-
 	static GameObject Window(WindowState w) { return MainControl.current.GetComponent<MainControl>().windowList[(int)w]; }
 
 	static GameObject Obj(GameObject root, string name)
@@ -27,6 +19,11 @@ public class ShopTests : GameTest
 
 	static void Send(string name, string method) { GameObject.Find(name).SendMessage(method); }
 
+	// A line typed into the console host.
+	static void Type(string line) { Program.Run(line.Split(' ')); }
+
+	static Texture AnswerImage() { return GameObject.Find("AnswerImage").GetComponent<UITexture>().mainTexture; }
+
 	// Buys a shop item; the test plays the paid answer as the Android side would. On a platform
 	// without the Java side (set by the caller) nothing else answers the purchase.
 	static void BuyPaid(string itemId)
@@ -39,7 +36,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void UnpaidPurchaseShowsFailureAndItemsShowShopConfig()
 	{
-		LoadMain();
+		World.MainMenu();
 		GUIControl.OpenWindow(WindowState.Shop);
 		Engine.Frame();
 		// Item 1: 1 tape for 2, no discount; item 3: 10 tapes for 16 instead of 20, tagged.
@@ -65,7 +62,7 @@ public class ShopTests : GameTest
 	public void PaidAnswerAddsTapesStoredEncodedAndUseTapeSpends()
 	{
 		Engine.Platform = RuntimePlatform.WindowsPlayer;
-		LoadMain();
+		World.MainMenu();
 		BuyPaid("2");
 		Assert.Equal(5, UserData.TotalTapeCount);
 		Assert.Equal("BuyComplete (English)", Text("BuySuccessText"));
@@ -84,7 +81,7 @@ public class ShopTests : GameTest
 	public void PropHintAnswersArePaidRememberedAndTooFewTapesOpenTheShop()
 	{
 		Engine.Platform = RuntimePlatform.WindowsPlayer;
-		LoadMain();
+		World.MainMenu();
 		UserData.AddProp(PropId.PROP_KNIFE);
 		UserData.AddProp(PropId.PROP_SCISSORS);
 		BuyPaid("2");
@@ -110,6 +107,7 @@ public class ShopTests : GameTest
 		Assert.Equal("x3", Text("TapeCount"));
 		Send("TVHintWindow", "BuyFullAnswer");
 		Assert.True(Shown("FullAnswer"));
+		Assert.NotNull(AnswerImage());
 		Assert.Equal(0, UserData.TotalTapeCount);
 
 		// Bought answers are free afterwards.
@@ -131,7 +129,7 @@ public class ShopTests : GameTest
 	public void GameHintShowsThePuzzleHintAndKeysAnswersByLevel()
 	{
 		Engine.Platform = RuntimePlatform.WindowsPlayer;
-		LoadMain();
+		World.MainMenu();
 		Engine.Build(() =>
 		{
 			BaseMiniGame game = World.Add<BaseMiniGame>("Game6_1");
@@ -147,12 +145,40 @@ public class ShopTests : GameTest
 		Assert.Equal("prop_Hint9990 (English)", Text("AnswerText"));
 		Assert.True(UserData.HasBoughtProduct("simple-" + UserData.CurrentLevel));
 		Assert.False(UserData.HasBoughtProduct("full-" + UserData.CurrentLevel));
+		Send("TVHintWindow", "BuyFullAnswer");
+		Assert.NotNull(AnswerImage());
+	}
+
+	[Fact]
+	public void TypedCommandsAndMessagesBuyNoAnswerWithoutTapes()
+	{
+		World.MainMenu();
+		Type("send Main NewGame");
+		Type("send StartBtn NewGame");
+		Type("wait 4");
+		UserData.AddProp(PropId.PROP_SILVER);
+		Type("send PropHintBtn ShowPropHintWindow");
+		Type("send 000_1007 ClickItem");
+		Assert.True(Shown("HintAlert"));
+		// Only touch messages and public handlers: no private method, no argument turned into another type.
+		foreach (string line in new[] { "send TVHintWindow SetBounght", "send TVHintWindow SetBounght true",
+			"send TVHintWindow ShowStep 2", "send TVHintWindow ShowHint 1007" })
+			Assert.ThrowsAny<System.Exception>(() => Type(line));
+		GameObject w = GameObject.Find("TVHintWindow");
+		w.SendMessage("SetBounght");
+		w.SendMessage("SetBounght", "true", SendMessageOptions.DontRequireReceiver);
+		w.SendMessage("ShowStep", "2", SendMessageOptions.DontRequireReceiver);
+		Assert.False(UserData.HasBoughtProduct("simple-1007") || UserData.HasBoughtProduct("full-1007"));
+		Assert.True(Shown("HintAlert"));
+		Type("send TVHintWindow BuySimpleAnswer");
+		Assert.True(Shown("ShopWindow"));
+		Assert.Equal(0, UserData.TotalTapeCount);
 	}
 
 	[Fact]
 	public void RestoreAgainstTheUnpaidStoreRestoresNothing()
 	{
-		LoadMain();
+		World.MainMenu();
 		Send("RestoreBtn", "Restore");
 		Assert.Contains("IsIAPSupported()", AndroidDevice.Calls);
 		Assert.DoesNotContain(new[] { "1", "2", "3", "4" }, UserData.HasBoughtProduct);
@@ -161,7 +187,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void AchievementsCapCompleteOnceAndQueueNotices()
 	{
-		LoadMain();
+		World.MainMenu();
 		List<AchievementId> done = new List<AchievementId>();
 		AchievementManager.On_AchievementCompleteHandle += done.Add;
 		AchievementManager m = AchievementManager.GetInstance();

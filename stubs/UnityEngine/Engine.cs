@@ -395,19 +395,14 @@ namespace UnityEngine
 			object[] args = null;
 			if (ps.Length == 1)
 			{
+				// As Unity: no call without an argument, nor with an argument of another type.
 				Type pt = ps[0].ParameterType;
-				object v = hasArg ? arg : null;
-				if (v == null) v = pt.IsValueType ? Activator.CreateInstance(pt) : null;
-				else if (!pt.IsInstanceOfType(v))
+				if (!hasArg || (arg == null ? pt.IsValueType : !pt.IsInstanceOfType(arg)))
 				{
-					try { v = pt.IsEnum ? Enum.ToObject(pt, v) : Convert.ChangeType(v, pt); }
-					catch (Exception)
-					{
-						Debug.LogError("Message " + name + " on " + c.GetType().Name + " can't take a " + v.GetType().Name);
-						return true;
-					}
+					Debug.LogError("Failed to call function " + name + " of class " + c.GetType().Name + ": it takes a " + pt.Name);
+					return true;
 				}
-				args = new object[] { v };
+				args = new object[] { arg };
 			}
 			try { m.Invoke(c, args); }
 			catch (TargetInvocationException e) { Report(e.InnerException ?? e); }
