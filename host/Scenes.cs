@@ -11,7 +11,7 @@ public static class Scenes
 		Engine.RegisterScene(1, "Main", BuildMain);
 	}
 
-	// Scene 0: the logo fades in, and Logo loads scene 1 after 2 + 1.5 seconds.
+	// Scene 0: the logo fades in, and Logo loads scene 1 after 2 + 1.5 seconds (on a PlayStation the save load may first).
 	static void BuildLogo()
 	{
 		CameraFade fade = Fade(null);
@@ -21,6 +21,10 @@ public static class Scenes
 		logo.wiiuLogo = Obj("WiiULogo", go.transform);
 		logo.androidLogo = Obj("AndroidLogo", go.transform);
 		logo.iosLogo = Obj("IOSLogo", go.transform);
+		// A PlayStation build's first scene also holds the save loader (elsewhere it would load scene 1 at once).
+		RuntimePlatform[] sony = { RuntimePlatform.PS4, RuntimePlatform.PSP2, RuntimePlatform.PSM, RuntimePlatform.PS3 };
+		if (System.Array.IndexOf(sony, Application.platform) >= 0)
+			Obj("SonyPrefsObject", null).AddComponent<SonyPrefsObject>();
 	}
 
 	// Scene 1: the UI Root with MainControl, its scene roots (by SceneState) and windows (by WindowState).
@@ -100,6 +104,13 @@ public static class Scenes
 		p.useItem.texture = use.AddComponent<UITexture>();
 		p.propNameLabel = Text("PropName", pGo.transform, DialogId.none);
 		p.propNameTween = p.propNameLabel.gameObject.AddComponent<UIPlayTween>();
+		// The name fades in when shown and is switched off after fading out.
+		p.propNameTween.ifDisabledOnPlay = AnimationOrTween.EnableCondition.EnableThenPlay;
+		p.propNameTween.disableWhenFinished = AnimationOrTween.DisableCondition.DisableAfterReverse;
+		TweenAlpha fade = p.propNameLabel.gameObject.AddComponent<TweenAlpha>();
+		fade.from = 0f;
+		fade.duration = 0.5f;
+		fade.enabled = false;
 		main.propUI = p;
 		return go;
 	}
@@ -177,6 +188,7 @@ public static class Scenes
 			LanguageItem item = lGo.AddComponent<LanguageItem>();
 			item.languageId = id;
 			item.toggle = lGo.AddComponent<UIToggle>();
+			item.toggle.group = 1;
 			EventDelegate.Add(item.toggle.onChange, item.ToggleChanged);
 		}
 		return go;
@@ -277,11 +289,11 @@ public static class Scenes
 			s.countLabel = Label("Count" + i, it, "");
 			s.priceLabel = Text("Price" + i, it, DialogId.none);
 			s.oldPriceLabel = Text("OldPrice" + i, it, DialogId.none);
-			s.priceOffLabel = Text("Discount" + i, it, DialogId.none);
 			s.tagObj = Obj("Tag" + i, it);
 			s.tagLabel = Text("TagText" + i, s.tagObj.transform, DialogId.none);
 			s.line = Obj("Line" + i, it);
 			s.discountTag = Obj("DiscountTag" + i, it);
+			s.priceOffLabel = Text("Discount" + i, s.discountTag.transform, DialogId.none);
 			Text("BuyBtn" + i, it, DialogId.Buy);
 			if (i == 4) w.item4 = iGo;
 		}

@@ -201,6 +201,7 @@ public class MenuTests : GameTest
 		Assert.True(Find("LangEnglish").GetComponent<UIToggle>().value);
 		Send("LangGerman", "OnClick");
 		Assert.Equal(LanguageId.German, UserData.CurrentLanguage);
+		Assert.False(Find("LangEnglish").GetComponent<UIToggle>().value);
 		Assert.Equal("1002", PlayerPrefs.GetString("CurrentLanguage", ""));
 		Assert.Equal("musicTitle (German)", Text("MusicTitle"));
 		Assert.Equal("newGame (German)", Text("NewGameBtn"));

@@ -77,16 +77,16 @@ public class PlatformTests : GameTest
 		Assert.Equal(LanguageId.France, UserData.CurrentLanguage);
 	}
 
-	static SonyPrefsObject StartSony(string store)
+	// A PS4 start of the host: its first scene's save loader loads the slot, then the main menu comes up.
+	static void StartSony(string store)
 	{
 		Engine.Platform = RuntimePlatform.PS4;
 		SaveLoad.StorePath = store;
-		Engine.RegisterScene(1, "Main", () => World.Go("Menu"));
-		SonyPrefsObject sony = null;
-		Engine.Build(() => sony = World.Add<SonyPrefsObject>("Sony"));
+		Scenes.Register();
+		Application.LoadLevel(0);
 		Engine.Advance(0.2f);
-		Assert.NotNull(GameObject.Find("Menu"));
-		return sony;
+		Assert.NotNull(GameObject.Find("SonyPrefsObject"));
+		Assert.NotNull(GameObject.Find("Main"));
 	}
 
 	[Fact]

@@ -42,7 +42,7 @@ public class ShopTests : GameTest
 		// Item 1: 1 tape for 2, no discount; item 3: 10 tapes for 16 instead of 20, tagged.
 		Assert.Equal("x1", Text("Count1"));
 		Assert.Equal("PriceDesc (English) 2", Text("Price1"));
-		Assert.False(Shown("OldPrice1") || Shown("DiscountTag1") || Shown("Tag1"));
+		Assert.False(Shown("OldPrice1") || Shown("DiscountTag1") || Shown("Discount1") || Shown("Tag1"));
 		Assert.Equal("x10", Text("Count3"));
 		Assert.Equal("DiscountPriceDesc (English) 16", Text("Price3"));
 		Assert.Equal("OldPriceDesc (English) 20", Text("OldPrice3"));

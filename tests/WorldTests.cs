@@ -108,40 +108,20 @@ public class WorldTests : GameTest
 		Assert.True(res == null);
 	}
 
-	// The NGUI prop bar with its widgets, the toggle wired to SelectedChange as in the scene.
-	static PropUI PropBar()
+	// The prop bar of the host's Game scene, with those props held.
+	static PropUI PropBar(params PropId[] props)
 	{
-		PropUI ui = World.Add<PropUI>("PropUI");
-		Transform t = ui.transform;
-		ui.widget = World.Add<UIWidget>("Widget", t);
-		ui.texture = World.Add<UITexture>("Texture", t);
-		ui.playTween = World.Add<PlayUITweens>("Tween", t);
-		ui.bgToggle = World.Add<UIToggle>("Bg", t);
-		ui.bgToggle.onChange.Add(new EventDelegate(ui.SelectedChange));
-		ui.bgBtn = ui.bgToggle.gameObject.AddComponent<UIButton>();
-		ui.leftBtn = World.Add<UIButton>("Left", t);
-		ui.rightBtn = World.Add<UIButton>("Right", t);
-		ui.useItem = World.Add<DragToUseItem>("Use", t);
-		ui.useItem.gameObject.AddComponent<Collider>();
-		ui.useItem.texture = ui.texture;
-		ui.propNameLabel = World.Add<SceneLabel>("Name", t);
-		ui.propNameLabel.label = ui.propNameLabel.gameObject.AddComponent<UILabel>();
-		ui.propNameTween = ui.propNameLabel.gameObject.AddComponent<UIPlayTween>();
-		ui.propNameTween.ifDisabledOnPlay = AnimationOrTween.EnableCondition.EnableThenPlay;
-		ui.propNameTween.disableWhenFinished = AnimationOrTween.DisableCondition.DisableAfterReverse;
-		ui.propNameLabel.gameObject.AddComponent<TweenAlpha>().duration = 0.5f;
-		return ui;
+		World.MainMenu();
+		foreach (PropId p in props) UserData.AddProp(p);
+		GUIControl.ChangeSceneUI(SceneState.Game);
+		Engine.Frame();
+		return Ego.MainControl.propUI;
 	}
 
 	[Fact]
 	public void PropBarMovesSelectsAndShowsTheName()
 	{
-		Ego.Init();
-		UserData.AddProp(PropId.PROP_KEY);
-		UserData.AddProp(PropId.PROP_KNIFE);
-		PropUI ui = null;
-		Engine.Build(() => ui = PropBar());
-		Engine.Frame();
+		PropUI ui = PropBar(PropId.PROP_KEY, PropId.PROP_KNIFE);
 		Assert.True(ui.rightBtn.isEnabled);
 		ui.gameObject.SendMessage("MoveRight");
 		Assert.Equal(PropId.PROP_KNIFE, ui.useItem.propId);
@@ -187,13 +167,11 @@ public class WorldTests : GameTest
 	[Fact]
 	public void DraggedPropIsUsedOnTheArea()
 	{
-		UserData.AddProp(PropId.PROP_KEY);
-		PropUI ui = null; PropArea area = null;
+		PropUI ui = PropBar(PropId.PROP_KEY);
+		PropArea area = null;
 		Engine.Build(() =>
 		{
 			World.Camera();
-			World.Add<Camera>("UI Camera").gameObject.AddComponent<UICamera>();
-			ui = PropBar();
 			area = Area<PropArea>(0);
 			area.propId = PropId.PROP_KEY;
 			area.gameId = GameId.GAME2_1;

@@ -28,15 +28,22 @@ public class UIToggle : MonoBehaviour
 
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
+	// Toggles of one non-zero group form a radio group.
+	public int group = 0;
+
 	[SerializeField] bool mIsActive;
 
-	// Setting a different value runs onChange with current set to this toggle.
+	// Setting a different value turns the other active toggles of its group off when on, then runs
+	// onChange with current set to this toggle.
 	public bool value
 	{
 		get { return mIsActive; }
 		set
 		{
 			if (mIsActive == value) return;
+			if (value && group != 0)
+				foreach (UIToggle other in (UIToggle[])FindObjectsOfType(typeof(UIToggle)))
+					if (other != this && other.group == group) other.value = false;
 			mIsActive = value;
 			UIToggle before = current;
 			current = this;
