@@ -17,11 +17,10 @@ public static class EncryptTool {
 		if(string.IsNullOrEmpty(s)){
 			return string.Empty;
 		}
-		byte[] data=new byte[s.Length];
-		int length;
-		if(!Convert.TryFromBase64String(s,data,out length)){
+		try{
+			return Encoding.UTF8.GetString(Convert.FromBase64String(s));
+		}catch(FormatException){
 			return string.Empty;
 		}
-		return Encoding.UTF8.GetString(data,0,length);
 	}
 }

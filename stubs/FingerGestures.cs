@@ -129,13 +129,11 @@ public static class FingerGestures
 
 /// <summary>
 /// Toolbox scene component: on each finger event it picks the object under the finger (2D collider,
-/// else 3D collider, through raycastCamera or Camera.main) and calls the matching Raise method on the
+/// else 3D collider, through Camera.main) and calls the matching Raise method on the
 /// toolbox components of that object.
 /// </summary>
 public class TBInputManager : MonoBehaviour
 {
-	public Camera raycastCamera;
-
 	void OnEnable ()
 	{
 		FingerGestures.OnFingerDown += FingerDown;
@@ -164,7 +162,7 @@ public class TBInputManager : MonoBehaviour
 
 	GameObject Pick (Vector2 screenPos)
 	{
-		Camera cam = raycastCamera ? raycastCamera : Camera.main;
+		Camera cam = Camera.main;
 		if (cam == null)
 			return null;
 		Vector2 p = cam.ScreenToWorldPoint (screenPos);

@@ -458,22 +458,17 @@ public class AnimationTests : GameTest
 		Assert.Equal("down0,tap,upTrue,long1", log);
 	}
 
-	// A level object that marks itself for the check point, as EgoObject's subclasses would.
-	class Marker : EgoObject
-	{
-		public int resets;
-		public void Mark() { Marked(); }
-		public override void ResetState() { base.ResetState(); resets++; }
-	}
-
 	[Fact]
 	public void F6_CheckPointResetsMarkedObjectsOnce()
 	{
-		Marker m = World.Add<Marker>("Marker");
-		m.Mark();
-		m.Mark();
-		CheckPointManager.getInstance.Reset();
-		CheckPointManager.getInstance.Reset();
-		Assert.Equal(1, m.resets);
+		GameObject o = World.Add<EgoObject>("Marked").gameObject;
+		CheckPointManager points = CheckPointManager.getInstance;
+		o.SendMessage("Marked");
+		o.SendMessage("Marked");
+		Assert.Single(points.objectList);
+		points.Reset();
+		Assert.Empty(points.objectList);
+		o.SendMessage("Marked"); // reset: it marks itself again
+		Assert.Single(points.objectList);
 	}
 }

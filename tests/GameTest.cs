@@ -19,13 +19,14 @@ public abstract class GameTest : IDisposable
 			foreach (Type type in assembly.GetTypes())
 			{
 				FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				// Engine resets itself; a readonly static may be compiled in as a constant, so such types are left alone.
-				if (type.ContainsGenericParameters || type == typeof(Engine) || Array.Exists(fields, f => f.IsInitOnly))
+				// Engine resets itself. A readonly static may be compiled in as a constant: it is kept, and its
+				// type's initializer is not run again (the other statics of such types all start at their defaults).
+				if (type.ContainsGenericParameters || type == typeof(Engine))
 					continue;
 				foreach (FieldInfo field in fields)
-					if (!field.IsLiteral)
+					if (!field.IsLiteral && !field.IsInitOnly)
 						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-				if (type.TypeInitializer != null)
+				if (type.TypeInitializer != null && !Array.Exists(fields, f => f.IsInitOnly))
 				{
 					// Reflection's Invoke does not run a type initializer again; a direct call does.
 					DynamicMethod cctor = new DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);

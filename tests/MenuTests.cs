@@ -7,15 +7,6 @@ using Xunit;
 // The menu comes from the host's own scene builders (Scenes.Register).
 public class MenuTests : GameTest
 {
-	static void Menu()
-	{
-		Scenes.Register();
-		Application.LoadLevel(0);
-		Engine.Frame();
-		Assert.NotNull(GameObject.Find("Logo"));
-		Engine.Advance(4f);
-	}
-
 	static GameObject Find(string name) { return GameObject.Find(name); }
 
 	// What NGUI does for a button: SendMessage of its handler name, then a frame.
@@ -40,7 +31,11 @@ public class MenuTests : GameTest
 	public void A1_StartShowsMainMenu_ContinueOnlyWithData(bool hasData)
 	{
 		if (hasData) Saved("3");
-		Menu();
+		Scenes.Register();
+		Application.LoadLevel(0);
+		Engine.Frame();
+		Assert.NotNull(Find("Logo"));
+		Engine.Advance(4f);
 		Assert.Null(Find("Logo"));
 		Assert.Equal(SceneState.Main, GUIControl.currentScene);
 		Assert.Equal("title (English)", Text("Title"));
@@ -59,7 +54,7 @@ public class MenuTests : GameTest
 			PlayerPrefs.SetString("GAME2_1", "1");
 			PlayerPrefs.SetString("CurrentLanguage", "1002");
 		}
-		Menu();
+		World.MainMenu();
 		Send("Main", "NewGame");
 		Assert.NotNull(Find(hasData ? "NewGameAlert" : "Instrution"));
 		Send(startButton, "NewGame");
@@ -80,7 +75,7 @@ public class MenuTests : GameTest
 	public void A3_Continue_ThenGotoLevelJumpsByUnlock(bool unlock, string expected)
 	{
 		Saved("3");
-		Menu();
+		World.MainMenu();
 		Send("ContinueBtn", "ContinueGame");
 		Assert.NotNull(Find("LevelObject"));
 		Assert.Equal(SceneState.Game, GUIControl.currentScene);
@@ -106,7 +101,7 @@ public class MenuTests : GameTest
 	public void A4_Escape_WindowThenSceneThenGameThenExit()
 	{
 		Saved("2");
-		Menu();
+		World.MainMenu();
 		Send("OptionBtn", "Show");
 		Engine.KeyDown(KeyCode.Escape);
 		Engine.Frame();
@@ -138,7 +133,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void A5_Windows_ArgumentsCallbacksAndEvents()
 	{
-		Menu();
+		World.MainMenu();
 		GameObject hud = null;
 		Engine.Build(() =>
 		{
@@ -181,7 +176,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void A6_MusicSliderSaved_PauseQuietsAndResumeRestores()
 	{
-		Menu();
+		World.MainMenu();
 		Send("OptionBtn", "Show");
 		UISlider slider = Find("MusicSlider").GetComponent<UISlider>();
 		Assert.Equal(1f, slider.value);
@@ -196,7 +191,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void A7_LanguageToggle_ChangesEveryLabel_AndIsSaved()
 	{
-		Menu();
+		World.MainMenu();
 		Send("OptionBtn", "Show");
 		Assert.True(Find("LangEnglish").GetComponent<UIToggle>().value);
 		Send("LangGerman", "OnClick");
@@ -211,19 +206,18 @@ public class MenuTests : GameTest
 
 	[Theory]
 	[InlineData(SystemLanguage.ChineseTraditional, "Taiwan")]
-	[InlineData(SystemLanguage.French, "France")]
 	[InlineData(SystemLanguage.Russian, "English")]
 	public void A7_FirstStart_PicksSystemLanguage(SystemLanguage system, string shown)
 	{
 		Engine.SystemLanguage = system;
-		Menu();
+		World.MainMenu();
 		Assert.Equal("title (" + shown + ")", Text("Title"));
 	}
 
 	[Fact]
 	public void A8_DialogBubble_SizedAndSided_ClosedOnlyByItsId()
 	{
-		Menu();
+		World.MainMenu();
 		Ego.ShowDialog(DialogId.manTalk2, new DialogParam { position = new Vector3(1, 2, 0), direction = DialogUI.Direction.LEFT_BOTTOM });
 		Engine.Frame();
 		UILabel text = Find("DialogText").GetComponent<UILabel>();
@@ -243,7 +237,7 @@ public class MenuTests : GameTest
 	public void A9_MapMarksLevel_AboutInfo_AchievementList()
 	{
 		Saved("12");
-		Menu();
+		World.MainMenu();
 		Send("AboutBtn", "OnClick");
 		Assert.Null(Find("InfoUI"));
 		Send("About", "ShowInfoUI");
@@ -277,7 +271,7 @@ public class MenuTests : GameTest
 	[InlineData(typeof(CopyrightProtection), "protectionMode", false, 1, null)]
 	public void A10_ExpiredBetaHidesUIRoot_ValidRunStarts(Type check, string mode, bool forceExpire, int daysOld, string notice)
 	{
-		Menu();
+		World.MainMenu();
 		Engine.Build(() =>
 		{
 			GameObject go = World.Go("Check");

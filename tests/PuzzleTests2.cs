@@ -5,9 +5,6 @@ using Xunit;
 /// <summary>Section C, jobs C9-C14: chain, blocks and beams, 2x2 rotation, sliding blocks, hex tiles, dials.</summary>
 public class PuzzleTests2 : GameTest
 {
-	// GameTest's TypeInitializer.Invoke does not rerun static initializers on .NET 10: Screen is left 0x0.
-	public PuzzleTests2() { Screen.width = 1280; Screen.height = 720; }
-
 	// A drag area under the game whose box covers w x h cells around (x, y).
 	static void Area<T>(Component game, float x, float y, float w, float h) where T : Component
 	{
@@ -130,10 +127,7 @@ public class PuzzleTests2 : GameTest
 		string taps = "00 44 10 10 44 21 21 12 12 01 01 03 03 11 11 02 02 30 30 33 33 32 32 23 23 23 31 31";
 		foreach (string c in taps.Split(' '))
 		{
-			// As the host does: the pointer rests where it tapped (no rotation while it hovers).
-			Vector3 w = o + new Vector3(c[0] - '0', '0' - c[1]);
-			Input.mousePosition = World.Screen(w);
-			World.Tap(w);
+			World.Tap(o + new Vector3(c[0] - '0', '0' - c[1]));
 			if (c == "44") Assert.False(UserData.GameIsUnLock(GameId.GAME21_1));
 		}
 		Engine.Advance(0.5f);

@@ -181,6 +181,7 @@ public class ShopTests : GameTest
 		World.MainMenu();
 		Send("RestoreBtn", "Restore");
 		Assert.Contains("IsIAPSupported()", AndroidDevice.Calls);
+		Assert.Contains("RestoreProduct()", AndroidDevice.Calls);
 		Assert.DoesNotContain(new[] { "1", "2", "3", "4" }, UserData.HasBoughtProduct);
 	}
 

@@ -7,7 +7,6 @@ public class InvBaseItem
 	public enum Slot { None, Weapon }
 
 	public int id16;
-	public string name;
 	public Slot slot = Slot.None;
 	public int minItemLevel = 1;
 	public int maxItemLevel = 50;
@@ -32,13 +31,12 @@ public class InvGameItem
 	}
 }
 
-// Item databases register themselves while enabled; an item's 32-bit id is the database id in the
-// high 16 bits and the item's id16 in the low 16 bits.
+// Item databases register themselves while enabled. An item's 32-bit id is the database id in the
+// high 16 bits and the item's id16 in the low 16 bits; every database here has NGUI's default id 0.
 public class InvDatabase : MonoBehaviour
 {
 	static readonly List<InvDatabase> mList = new List<InvDatabase>();
 
-	public int databaseID = 0;
 	public List<InvBaseItem> items = new List<InvBaseItem>();
 
 	public static InvDatabase[] list { get { return mList.ToArray(); } }
@@ -55,14 +53,10 @@ public class InvDatabase : MonoBehaviour
 
 	public static InvBaseItem FindByID(int id32)
 	{
-		int dbId = (id32 >> 16) & 0xFFFF;
-		int itemId = id32 & 0xFFFF;
+		if (((id32 >> 16) & 0xFFFF) != 0) return null;
 		foreach (InvDatabase db in mList)
-		{
-			if (db == null || db.databaseID != dbId) continue;
 			foreach (InvBaseItem item in db.items)
-				if (item != null && item.id16 == itemId) return item;
-		}
+				if (item != null && item.id16 == id32) return item;
 		return null;
 	}
 }
@@ -81,7 +75,6 @@ public class InvEquipment : MonoBehaviour
 		InvGameItem previous;
 		mItems.TryGetValue(slot, out previous);
 		mItems[slot] = item;
-		Debug.Log("Equip " + item.baseItem.name + " in " + slot);
 		return previous;
 	}
 }

@@ -23,9 +23,6 @@ public class UIButton : MonoBehaviour
 
 public class UIToggle : MonoBehaviour
 {
-	// The toggle whose onChange is running.
-	public static UIToggle current;
-
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	// Toggles of one non-zero group form a radio group.
@@ -34,7 +31,7 @@ public class UIToggle : MonoBehaviour
 	[SerializeField] bool mIsActive;
 
 	// Setting a different value turns the other active toggles of its group off when on, then runs
-	// onChange with current set to this toggle.
+	// onChange.
 	public bool value
 	{
 		get { return mIsActive; }
@@ -45,10 +42,7 @@ public class UIToggle : MonoBehaviour
 				foreach (UIToggle other in (UIToggle[])FindObjectsOfType(typeof(UIToggle)))
 					if (other != this && other.group == group) other.value = false;
 			mIsActive = value;
-			UIToggle before = current;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = before;
 		}
 	}
 

@@ -60,34 +60,18 @@ public class UIGrid : NGUILayout
 	}
 }
 
-// Lays the active children out in a table, sorted by name: columns per row (0 = one row), each
-// cell as large as the child's widget (100 x 100 without one) plus padding on each side.
+// Lays the active children out in one row, sorted by name, each cell as wide as the child's widget
+// (100 without one).
 public class UITable : NGUILayout
 {
-	public int columns = 0;
-	public Vector2 padding = Vector2.zero;
-
 	public override void Reposition()
 	{
-		List<Transform> children = SortedActiveChildren();
-		float x = 0f, y = 0f, rowHeight = 0f;
-		int column = 0;
-		for (int i = 0; i < children.Count; i++)
+		float x = 0f;
+		foreach (Transform child in SortedActiveChildren())
 		{
-			Transform child = children[i];
 			UIWidget w = child.GetComponent<UIWidget>();
-			float cw = (w != null ? w.width : 100) + padding.x * 2f;
-			float ch = (w != null ? w.height : 100) + padding.y * 2f;
-			child.localPosition = new Vector3(x, y, child.localPosition.z);
-			x += cw;
-			if (ch > rowHeight) rowHeight = ch;
-			if (columns > 0 && ++column >= columns)
-			{
-				column = 0;
-				x = 0f;
-				y -= rowHeight;
-				rowHeight = 0f;
-			}
+			child.localPosition = new Vector3(x, 0f, child.localPosition.z);
+			x += w != null ? w.width : 100;
 		}
 	}
 }

@@ -61,7 +61,7 @@ public class UIPlayTween : MonoBehaviour
 
 	void OnTweenFinished()
 	{
-		mPlaying.Remove(UITweener.current);
+		mPlaying.RemoveAll(tw => tw == null || !tw.enabled); // a finished tween has turned itself off
 		if (mPlaying.Count == 0) Finish();
 	}
 

@@ -3,25 +3,16 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // Runs while enabled: each Update moves tweenFactor by deltaTime / duration (unscaled time when
-// ignoreTimeScale) in the play direction, after the delay, and samples OnUpdate(factor, finished).
-// Style Once stops at the end: the tween turns itself off, then runs onFinished with current set.
+// ignoreTimeScale) in the play direction and samples OnUpdate(factor, finished). At the end the
+// tween turns itself off, then runs onFinished.
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style { Once, Loop, PingPong }
-
-	// The tween whose onFinished is running.
-	public static UITweener current;
-
-	public Style style = Style.Once;
-	public float delay = 0f;
 	public float duration = 1f;
 	public bool ignoreTimeScale = true;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	[SerializeField] float mFactor = 0f;
 	float mDirection = 1f;
-	bool mStarted = false;
-	float mDelayLeft = 0f;
 
 	public float tweenFactor
 	{
@@ -40,54 +31,17 @@ public abstract class UITweener : MonoBehaviour
 	void Update()
 	{
 		float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		if (!mStarted)
-		{
-			mStarted = true;
-			mDelayLeft = delay;
-		}
-		if (mDelayLeft > 0f)
-		{
-			mDelayLeft -= delta;
-			if (mDelayLeft > 0f) return;
-			delta = -mDelayLeft;
-			mDelayLeft = 0f;
-		}
-
 		float step = duration > 0f ? delta / duration : 1f;
 		mFactor += step * mDirection;
 
-		if (style == Style.Loop)
-		{
-			if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
-			else if (mFactor < 0f) mFactor -= Mathf.Floor(mFactor);
-		}
-		else if (style == Style.PingPong)
-		{
-			if (mFactor > 1f)
-			{
-				mFactor = 2f - mFactor;
-				mDirection = -mDirection;
-			}
-			else if (mFactor < 0f)
-			{
-				mFactor = -mFactor;
-				mDirection = -mDirection;
-			}
-			mFactor = Mathf.Clamp01(mFactor);
-		}
-
-		bool finished = style == Style.Once &&
-			(duration <= 0f || (mDirection > 0f && mFactor >= 1f) || (mDirection < 0f && mFactor <= 0f));
+		bool finished = duration <= 0f || (mDirection > 0f && mFactor >= 1f) || (mDirection < 0f && mFactor <= 0f);
 
 		if (finished)
 		{
 			mFactor = mDirection > 0f ? 1f : 0f;
 			Sample(mFactor, true);
 			enabled = false;
-			UITweener before = current;
-			current = this;
 			EventDelegate.Execute(onFinished);
-			current = before;
 		}
 		else
 		{
@@ -107,10 +61,9 @@ public abstract class UITweener : MonoBehaviour
 		Play(true);
 	}
 
-	// Back to the start of the current direction (0 forward, 1 reverse), with the delay again.
+	// Back to the start of the current direction (0 forward, 1 reverse).
 	public void ResetToBeginning()
 	{
-		mStarted = false;
 		mFactor = mDirection > 0f ? 0f : 1f;
 		Sample(mFactor, false);
 	}
@@ -120,10 +73,8 @@ public abstract class UITweener : MonoBehaviour
 	{
 		T comp = go.GetComponent<T>();
 		if (comp == null) comp = go.AddComponent<T>();
-		comp.mStarted = false;
 		comp.mFactor = 0f;
 		comp.mDirection = 1f;
-		comp.style = Style.Once;
 		comp.duration = duration;
 		comp.enabled = true;
 		return comp;

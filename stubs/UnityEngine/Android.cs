@@ -1,4 +1,5 @@
-// Stand-in for Unity's Android bridge (AndroidJavaClass/AndroidJavaObject) and the game's Java activity: records calls, answers unpaid.
+// Stand-in for Unity's Android bridge (AndroidJavaClass/AndroidJavaObject) and the game's Java activity: records calls;
+// billing is supported but answers every purchase unpaid and restores no paid product.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,8 +23,11 @@ namespace UnityEngine
 			switch (method)
 			{
 				case "isPackageInstalled":
-				case "IsIAPSupported":
 					return false;
+				case "IsIAPSupported":
+					return true;
+				case "RestoreProduct":
+					return "";
 				case "UMengChannel":
 					return Channel;
 				case "BuyProduct":
