@@ -53,8 +53,9 @@ public class AchieveBoard : EgoScreen {
 		if (threadList.Count > 0) {
 			this.ShowBy (threadList [0]);
 			// The entry has already been removed when ShowBy returns, so an id with no loaded
-			// config is dropped without being shown.
+			// config is dropped without being shown and the next one is checked.
 			this.threadList.RemoveAt (0);
+			this.CheckNext ();
 		}
 	}
 	

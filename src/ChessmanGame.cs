@@ -28,6 +28,7 @@ public class ChessmanGame : BaseMiniGame {
 		if (CachePool.data_Game21_1 == null) {
 			CachePool.data_Game21_1 = new List<EgoPoint2>();
 		}
+		CachePool.data_Game21_1.Clear();
 		List<ChessmanItem> list = quetzalList.ItemList;
 		for (int i = 0, length = list.Count; i < length; i++) {
 			CachePool.data_Game21_1.Insert(i, list[i].index);

@@ -116,6 +116,7 @@ public static class ConfigManager
         {
             var data = csv.GetDataByLine(i);
             var id = data["id"];
+            if (string.IsNullOrEmpty(id)) continue;
             LanguageVO cfg = new LanguageVO();
             cfg.inited = true;
             cfg.id = id;
@@ -136,6 +137,7 @@ public static class ConfigManager
         {
             var data = csv.GetDataByLine(i);
             var id = data["id"];
+            if (string.IsNullOrEmpty(id)) continue;
             AchievementVO cfg = new AchievementVO();
             cfg.inited = true;
             cfg.id = (AchievementId)Enum.Parse(typeof(AchievementId), id);
@@ -177,6 +179,7 @@ public static class ConfigManager
         {
             var data = csv.GetDataByLine(i);
             var id = data["id"];
+            if (string.IsNullOrEmpty(id)) continue;
             var cfg = new ShopVO();
             cfg.inited = true;
             cfg.id = id;

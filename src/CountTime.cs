@@ -44,7 +44,7 @@ public class CountTime : MonoBehaviour {
 		currentTime+=(inversion?-countSpeed:countSpeed);
 		bool finish=false;
 		if(inversion){
-			if(currentTime<0){
+			if(currentTime<=0){
 				currentTime=0;
 				finish=true;
 				Stop();

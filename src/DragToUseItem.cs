@@ -14,12 +14,7 @@ public class DragToUseItem : UIDragDropItem
 
     protected override void OnDragDropRelease(GameObject surface)
     {
-        if (propId.Equals(PropId.PROP_NONE))
-        {
-            return;
-        }
-
-        if (surface != null)
+        if (surface != null && !propId.Equals(PropId.PROP_NONE))
         {
             PropArea area = surface.GetComponent<PropArea>();
             if (area != null)

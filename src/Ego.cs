@@ -147,7 +147,7 @@ public static class Ego
         if(EgoTool.musicVolume > 0){
 
             lastMusicVolume = EgoTool.musicVolume;
-            EgoTool.musicVolume = 0.5f;
+            EgoTool.musicVolume = Mathf.Min(EgoTool.musicVolume, 0.5f);
         }
     }
     

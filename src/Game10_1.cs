@@ -92,6 +92,7 @@ public class Game10_1 : BaseMiniGame
         {
             CachePool.data_Game10_1 = new List<EgoPoint2>();
         }
+        CachePool.data_Game10_1.Clear();
         List<Block10_1Item> list = terrain.ItemList;
         for (int i = 0, len = list.Count; i < len; i++)
         {

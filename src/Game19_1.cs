@@ -40,6 +40,7 @@ public class Game19_1 : BaseMiniGame
 
     void SaveBlockData(Block9_1[] blocks, ref List<bool> data)
     {
+        data.Clear();
         for (int i = 0, len = blocks.Length; i < len; i++)
         {
             Block9_1 b = blocks[i];

@@ -20,6 +20,7 @@ public class Game20_1:BaseMiniGame
 		{
 			CachePool.data_Game20_1 = new System.Collections.Generic.List<UnityEngine.Vector3>();
 		}
+		CachePool.data_Game20_1.Clear();
 		CachePool.data_Game20_1.Insert(0,red.RealRotation);
 		CachePool.data_Game20_1.Insert(1,yellow.RealRotation);
 		CachePool.data_Game20_1.Insert(2,green.RealRotation);

@@ -27,6 +27,7 @@ public class Game20_2_1:BaseMiniGame
 		{
 			CachePool.data_Game20_2 = new System.Collections.Generic.List<bool>();
 		}
+		CachePool.data_Game20_2.Clear();
 
 		int count = blocks.Count;
 		for (int i=0;i<count;i++)
@@ -45,7 +46,7 @@ public class Game20_2_1:BaseMiniGame
 	void CreateBlock(UnityEngine.Transform child,int index)
 	{
 		UnityEngine.GameObject obj = EgoTool.Instance(prefab,child.parent);
-		obj.name = curIndex.ToString();
+		obj.name = (curIndex++).ToString();
 		obj.transform.position = child.position;
 		UnityEngine.Object.Destroy(child.gameObject);
 

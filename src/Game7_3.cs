@@ -27,6 +27,7 @@ public class Game7_3 : BaseMiniGame
 		{
 			CachePool.data_Game7_3 = new List<bool>();
 		}
+		CachePool.data_Game7_3.Clear();
 		
 		int count = blocks.Length;
 		for (int i=0;i<count;i++)

@@ -23,6 +23,7 @@ public class Game9_1 : BaseMiniGame
 		{
 			data = new List<bool>();
 		}
+		data.Clear();
 		
 		int count = blockList.Blocks.Count;
 		for (int i=0;i<count;i++)

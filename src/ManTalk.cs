@@ -60,6 +60,7 @@ public class ManTalk : TriggerObject {
         if (talkList == null || talkList.Length == 0) {
             return;
         }
+        index = i;
         if (index > talkList.Length - 1) {
             index = 0;
         }

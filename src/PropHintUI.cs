@@ -159,7 +159,7 @@ public class PropHintUI : BaseObject
         // number of lines one page shows; with 14 items, maxPerLine 2 and sizeCount 6, cell is 7
         // and maxWidth is (7 - 3) * cellWidth, that is 4 cells.
         int cell = (int)Mathf.Ceil((float)items.Count / grid.maxPerLine);
-        maxWidth = (cell - sizeCount / grid.maxPerLine) * grid.cellWidth;
+        maxWidth = Mathf.Max(0, (cell - sizeCount / grid.maxPerLine) * grid.cellWidth);
     }
 
     private void UpdateState()

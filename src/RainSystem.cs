@@ -120,7 +120,7 @@ public class RainSystem : BaseObject
     #region mono
     void OnDestroy()
     {
-        muliAnimParam.skAnim.state.Event -= HandleEvent;
+        skAnim.state.Event -= HandleEvent;
     }
     #endregion
 }

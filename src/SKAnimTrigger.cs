@@ -107,6 +107,7 @@ public class SKAnimTrigger:SKBaseTrigger
 		}
 		base.TurnOff ();
 		CancelInvoke ("TurnItOff");
+		CancelInvoke ("TurnItOn");
 		if (turnOffDelay > 0)
 		{
 			Invoke ("TurnItOff", turnOffDelay);

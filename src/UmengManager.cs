@@ -1,13 +1,14 @@
 /*
  * Reports app sessions to Umeng Analytics from one object that survives scene loads: a resume
- * report on start, alternating pause and resume reports, and a kill report on quit.
+ * report on start, a pause or resume report as the engine pauses or resumes the app, and a kill
+ * report on quit.
  */
 using UnityEngine;
 
 public class UmengManager : MonoBehaviour {
 	/// <summary>
-	/// Starts true, so the first pause callback sends a pause report; each later callback flips it,
-	/// giving pause, resume, pause and so on.
+	/// The status of the last pause callback: a pause report when it is true, a resume report when
+	/// it is false.
 	/// </summary>
 	private bool isPause = true;
 	// Use this for initialization
@@ -16,13 +17,13 @@ public class UmengManager : MonoBehaviour {
 		Umeng.Analytics.onResume (Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
 	}
 
-	void OnApplicationPause() {
+	void OnApplicationPause(bool pauseStatus) {
+		isPause = pauseStatus;
 		if (isPause) {
 			Umeng.Analytics.onPause ();
 		} else {
 			Umeng.Analytics.onResume (Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
 		}
-		isPause = !isPause;
 	}
 
 	void OnApplicationQuit () {

@@ -4,8 +4,8 @@
  * and language. Values are read through DataManager and cached in static fields or dictionaries,
  * so later reads skip storage. Counters use -1, and the level uses an empty string, to mean "not
  * loaded yet". Setters update the cache, store the value and then raise the matching static event
- * so listeners can refresh. The language is filled only by ReloadData, which Init runs, and
- * DeleteGameData and DeleteAccountInfo reset the caches.
+ * so listeners can refresh. The language and the push setting are filled only by ReloadData, which
+ * Init runs, and DeleteGameData and DeleteAccountInfo reset the caches.
  */
 using System;
 using System.Collections.Generic;
@@ -56,7 +56,8 @@ public class UserData
     public static event ExtraPropAreaHandle On_ExtraPropAreaHandle;
     public static event UserPropertyChanged On_TapeChangedHandle;
     /// <summary>
-    /// Loads only the language here; props, counters and the level load lazily when first read.
+    /// Loads only the language and the push setting here; props, counters and the level load lazily
+    /// when first read.
     /// </summary>
     public static void Init()
     {
@@ -102,6 +103,7 @@ public class UserData
                     break;
             }
         }
+        canPushNotification = DataManager.GetData(UserKey.PushNotification.ToString(), false, false);
     }
 
     //数据发生变化时通知界面或其他物体等
@@ -114,8 +116,8 @@ public class UserData
     }
 
     /// <summary>
-    /// Re-reads only the language, then tells listeners to refresh; cached props and counters are
-    /// not cleared here.
+    /// Re-reads only the language and the push setting, then tells listeners to refresh; cached
+    /// props and counters are not cleared here.
     /// </summary>
     public static void SynchronizeUserData()
     {
@@ -343,7 +345,8 @@ public class UserData
     public static void DeleteGameData()
     {
         // Storage is cleared first, then the caches, so the next reads load defaults;
-        // SynchronizeUserData then reloads the language and raises On_UserDataChanged.
+        // SynchronizeUserData then reloads the language and the push setting and raises
+        // On_UserDataChanged.
         foreach (string key in DeleteKeys)
         {
             DataManager.DeleteData(key);
@@ -351,6 +354,7 @@ public class UserData
         propList.Clear();
         getPropList.Clear();
         CachePool.Clear();
+        currentLevel = string.Empty;
         //重载
         SynchronizeUserData();
     }

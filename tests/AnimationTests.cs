@@ -56,6 +56,12 @@ public class AnimationTests : GameTest
 		Assert.True(done.IsTurnOn);
 		Assert.Equal("close", Anim(t));
 		Assert.Equal(Dialog(DialogId.option), Said());
+		// Turned off before a delayed turn-on: it stays off.
+		t.turnOnDelay = 0.5f;
+		t.TurnOn();
+		t.TurnOff();
+		Engine.Advance(0.6f);
+		Assert.Equal("close", Anim(t));
 	}
 
 	[Fact]
@@ -352,8 +358,8 @@ public class AnimationTests : GameTest
 		});
 		Engine.Frame();
 		count.Play();
-		Engine.Advance(5f);
-		Assert.Equal("1,0,0,end", count.GetComponent<Rec>().log);
+		Engine.Advance(2.05f);
+		Assert.Equal("1,0,end", count.GetComponent<Rec>().log);
 		label.UpdateValue(10, 1);
 		Engine.Advance(0.5f);
 		UILabel text = label.GetComponent<UILabel>();

@@ -59,7 +59,10 @@ public class MenuTests : GameTest
 		Assert.NotNull(Find(hasData ? "NewGameAlert" : "Instrution"));
 		Send(startButton, "NewGame");
 		Assert.NotNull(Find("Start"));
-		Engine.Advance(4f);
+		Engine.Advance(2.5f);
+		// The game data is deleted, the level is not loaded yet.
+		Assert.Equal("0", UserData.CurrentLevel);
+		Engine.Advance(1.5f);
 		Assert.NotNull(Find("LevelObject"));
 		Assert.NotNull(Find("Game"));
 		Assert.Null(Find("NewGameAlert"));

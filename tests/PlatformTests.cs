@@ -47,10 +47,12 @@ public class PlatformTests : GameTest
 			Engine.PrefsPath = prefs;
 			World.MainMenu();
 			UserData.AddProp(PropId.PROP_KEY, 2);
+			UserData.PushNotificationToggle = true;
 			PlayLevel3();
 			Restart(prefs);
 			World.MainMenu();
 			Assert.True(ContinueEnabled());
+			Assert.True(UserData.PushNotificationToggle);
 			Assert.Equal("3", UserData.CurrentLevel);
 			Assert.Equal(2, UserData.GetPropCount(PropId.PROP_KEY));
 			// Another user: its own prefixed keys; MainControl drops the cached counts.
@@ -168,9 +170,11 @@ public class PlatformTests : GameTest
 			Assert.Contains("EventBegin(enterScene,level3_first)", Umeng.Analytics.Calls);
 			Assert.Contains("EventEnd(exitScene,level3_first)", Umeng.Analytics.Calls);
 			Umeng.Analytics.Calls.Clear();
+			// The engine also reports "not paused" at launch.
+			Engine.ApplicationPause(false);
 			Engine.ApplicationPause(true);
 			Engine.ApplicationPause(false);
-			Assert.Equal(new[] { "onPause()", "onResume(,default)" }, Umeng.Analytics.Calls);
+			Assert.Equal(new[] { "onResume(,default)", "onPause()", "onResume(,default)" }, Umeng.Analytics.Calls);
 			Restart(prefs);
 			World.MainMenu();
 			Assert.DoesNotContain("Event(channel,default)", Umeng.Analytics.Calls);

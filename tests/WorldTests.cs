@@ -182,6 +182,10 @@ public class WorldTests : GameTest
 		ui.useItem.gameObject.SendMessage("OnDragEnd");
 		Assert.True(UserData.GameIsUnLock(GameId.GAME2_1));
 		Assert.False(UserData.HasProp(PropId.PROP_KEY));
+		// The empty bar's item, dragged and let go, comes back opaque.
+		ui.useItem.gameObject.SendMessage("OnDragStart");
+		ui.useItem.gameObject.SendMessage("OnDragEnd");
+		Assert.Equal(1f, ui.useItem.texture.alpha);
 	}
 
 	[Fact]
