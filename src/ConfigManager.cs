@@ -123,10 +123,7 @@ public static class ConfigManager
             cfg.file = data["file"];
             cfg.languageId = (LanguageId)Enum.Parse(typeof(LanguageId), id.ToString());
 
-            if (!string.IsNullOrEmpty(id))
-            {
-                languageList[cfg.id] = cfg;
-            }
+            languageList[cfg.id] = cfg;
         }
     }
 
@@ -146,10 +143,7 @@ public static class ConfigManager
             cfg.hide = data["hide"] == "1";
             cfg.order = int.Parse(data["order"]);
 
-            if (!string.IsNullOrEmpty(id))
-            {
-                achievementList[id] = cfg;
-            }
+            achievementList[id] = cfg;
         }
     }
 
@@ -188,10 +182,7 @@ public static class ConfigManager
             cfg.price = int.Parse(data["price"]);
             cfg.tagDialog = (DialogId)Enum.Parse(typeof(DialogId), data["tagDialog"]);
 
-            if (!string.IsNullOrEmpty(id))
-            {
-                shopList[id] = cfg;
-            }
+            shopList[id] = cfg;
         }
     }
     #endregion

@@ -6,11 +6,6 @@
 using UnityEngine;
 
 public class UmengManager : MonoBehaviour {
-	/// <summary>
-	/// The status of the last pause callback: a pause report when it is true, a resume report when
-	/// it is false.
-	/// </summary>
-	private bool isPause = true;
 	// Use this for initialization
 	void Start () {
 		DontDestroyOnLoad (transform.gameObject);
@@ -18,8 +13,7 @@ public class UmengManager : MonoBehaviour {
 	}
 
 	void OnApplicationPause(bool pauseStatus) {
-		isPause = pauseStatus;
-		if (isPause) {
+		if (pauseStatus) {
 			Umeng.Analytics.onPause ();
 		} else {
 			Umeng.Analytics.onResume (Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
