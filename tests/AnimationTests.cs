@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Section F: Spine controllers, ambience, reading, counters, tutorial, gesture receivers.
+// Spine controllers, ambience, reading, counters, tutorial, gesture receivers.
 public class AnimationTests : GameTest
 {
 	static SkeletonAnimation Sk(string name, bool loop = false)
@@ -32,7 +32,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F1_SKAnimTrigger_DialogsAndChain()
+	public void SKAnimTrigger_DialogsAndChain()
 	{
 		World.MainMenu();
 		SKAnimTrigger t = null;
@@ -65,7 +65,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F1_Sequence_Doctor_ManAction()
+	public void Sequence_Doctor_ManAction()
 	{
 		CachePool.data_26_1_type = 1;
 		SequenceSKAnimTrigger a1 = null, a2 = null;
@@ -102,7 +102,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F1_ManTalk_NextThenIdle()
+	public void ManTalk_NextThenIdle()
 	{
 		Man man = null;
 		ManTalkAction act = null;
@@ -133,7 +133,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F1_OneShots_Settle()
+	public void OneShots_Settle()
 	{
 		Pyramid_Level18 pyr = null;
 		SKSimpleAnimCtl simple = null;
@@ -174,7 +174,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F2_SpineEvents_Rain()
+	public void SpineEvents_Rain()
 	{
 		RainSystem rain = null;
 		SKAnimTrigger flash = null;
@@ -208,7 +208,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F2_LevelEndAnim()
+	public void LevelEndAnim()
 	{
 		World.MainMenu();
 		GameObject[] pages = new GameObject[3];
@@ -235,7 +235,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F2_Cloud_CameraFollow_SphereMesh_DrawLine()
+	public void Cloud_CameraFollow_SphereMesh_DrawLine()
 	{
 		Cloud cloud = null;
 		CameraFollow cam = null;
@@ -269,7 +269,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F3_FlipPage_WatchBook()
+	public void FlipPage_WatchBook()
 	{
 		FlipPage fp = null;
 		NumberSwitch num = null;
@@ -305,7 +305,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F3_Diary_Letter()
+	public void Diary_Letter()
 	{
 		Game24_1 diary = null;
 		GameObject[] pages = new GameObject[3];
@@ -344,7 +344,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F4_CountTime_CountLabel()
+	public void CountTime_CountLabel()
 	{
 		CountTime count = null;
 		CountLabel label = null;
@@ -371,7 +371,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F5_Guide()
+	public void Guide()
 	{
 		World.MainMenu();
 		GuideManager mgr = null;
@@ -407,7 +407,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F6_Toolbox()
+	public void Toolbox()
 	{
 		MoveToFinger mover = null;
 		Camera other = null;
@@ -441,7 +441,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F6_TBReceivers()
+	public void TBReceivers()
 	{
 		string log = "";
 		Engine.Build(() =>
@@ -465,7 +465,7 @@ public class AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void F6_CheckPointResetsMarkedObjectsOnce()
+	public void CheckPointResetsMarkedObjectsOnce()
 	{
 		GameObject o = World.Add<EgoObject>("Marked").gameObject;
 		CheckPointManager points = CheckPointManager.getInstance;

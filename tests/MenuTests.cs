@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Section A: start, menus, windows, options, language, texts, map/about/achievements, expiry checks.
+// Start, menus, windows, options, language, texts, map/about/achievements, expiry checks.
 // The menu comes from the host's own scene builders (Scenes.Register).
 public class MenuTests : GameTest
 {
@@ -28,7 +28,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
-	public void A1_StartShowsMainMenu_ContinueOnlyWithData(bool hasData)
+	public void StartShowsMainMenu_ContinueOnlyWithData(bool hasData)
 	{
 		if (hasData) Saved("3");
 		Scenes.Register();
@@ -46,7 +46,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData(false, "StartBtn")]
 	[InlineData(true, "NewGameConfirmBtn")]
-	public void A2_NewGame_DeletesGameData_LoadsLevel0(bool hasData, string startButton)
+	public void NewGame_DeletesGameData_LoadsLevel0(bool hasData, string startButton)
 	{
 		if (hasData)
 		{
@@ -75,7 +75,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData(false, "4")]
 	[InlineData(true, "7")]
-	public void A3_Continue_ThenGotoLevelJumpsByUnlock(bool unlock, string expected)
+	public void Continue_ThenGotoLevelJumpsByUnlock(bool unlock, string expected)
 	{
 		Saved("3");
 		World.MainMenu();
@@ -101,7 +101,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void A4_Escape_WindowThenSceneThenGameThenExit()
+	public void Escape_WindowThenSceneThenGameThenExit()
 	{
 		Saved("2");
 		World.MainMenu();
@@ -134,7 +134,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void A5_Windows_ArgumentsCallbacksAndEvents()
+	public void Windows_ArgumentsCallbacksAndEvents()
 	{
 		World.MainMenu();
 		GameObject hud = null;
@@ -177,7 +177,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void A6_MusicSliderSaved_PauseQuietsAndResumeRestores()
+	public void MusicSliderSaved_PauseQuietsAndResumeRestores()
 	{
 		World.MainMenu();
 		Send("OptionBtn", "Show");
@@ -192,7 +192,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void A7_LanguageToggle_ChangesEveryLabel_AndIsSaved()
+	public void LanguageToggle_ChangesEveryLabel_AndIsSaved()
 	{
 		World.MainMenu();
 		Send("OptionBtn", "Show");
@@ -210,7 +210,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData(SystemLanguage.ChineseTraditional, "Taiwan")]
 	[InlineData(SystemLanguage.Russian, "English")]
-	public void A7_FirstStart_PicksSystemLanguage(SystemLanguage system, string shown)
+	public void FirstStart_PicksSystemLanguage(SystemLanguage system, string shown)
 	{
 		Engine.SystemLanguage = system;
 		World.MainMenu();
@@ -218,7 +218,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void A8_DialogBubble_SizedAndSided_ClosedOnlyByItsId()
+	public void DialogBubble_SizedAndSided_ClosedOnlyByItsId()
 	{
 		World.MainMenu();
 		Ego.ShowDialog(DialogId.manTalk2, new DialogParam { position = new Vector3(1, 2, 0), direction = DialogUI.Direction.LEFT_BOTTOM });
@@ -237,7 +237,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void A9_MapMarksLevel_AboutInfo_AchievementList()
+	public void MapMarksLevel_AboutInfo_AchievementList()
 	{
 		Saved("12");
 		World.MainMenu();
@@ -272,7 +272,7 @@ public class MenuTests : GameTest
 	[InlineData(typeof(CopyrightProtection), "protectionMode", true, 1, "Beta版本已过期~")]
 	[InlineData(typeof(CheckAppValid), "isTimeLimit", false, 1, null)]
 	[InlineData(typeof(CopyrightProtection), "protectionMode", false, 1, null)]
-	public void A10_ExpiredBetaHidesUIRoot_ValidRunStarts(Type check, string mode, bool forceExpire, int daysOld, string notice)
+	public void ExpiredBetaHidesUIRoot_ValidRunStarts(Type check, string mode, bool forceExpire, int daysOld, string notice)
 	{
 		World.MainMenu();
 		Engine.Build(() =>

@@ -5,7 +5,7 @@ using Sony.Vita.SavedGame;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section E: saves, PlayStation saves, Android device calls, analytics, ads.</summary>
+/// <summary>Saves, PlayStation saves, Android device calls, analytics, ads.</summary>
 public class PlatformTests : GameTest
 {
 	sealed class FreshStart : GameTest { }

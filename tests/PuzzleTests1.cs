@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Puzzles C1-C8: a wrong move leaves the game locked, the solving moves unlock it and go back to levelFrom.</summary>
+/// <summary>Puzzles: a wrong move leaves the game locked, the solving moves unlock it and go back to levelFrom.</summary>
 public class PuzzleTests1 : GameTest
 {
 	// The main menu (MainControl, UI) is up, as when a level was entered from it; then a world camera.

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section C, jobs C9-C14: chain, blocks and beams, 2x2 rotation, sliding blocks, hex tiles, dials.</summary>
+/// <summary>Puzzles: chain, blocks and beams, 2x2 rotation, sliding blocks, hex tiles, dials.</summary>
 public class PuzzleTests2 : GameTest
 {
 	// A drag area under the game whose box covers w x h cells around (x, y).

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section C, jobs C15-C22: strips, number switches, phone, levers, triangles, meta puzzles, taps.</summary>
+/// <summary>Puzzles: strips, number switches, phone, levers, triangles, meta puzzles, taps.</summary>
 public class PuzzleTests3 : GameTest
 {
 	// A ClickArea (box collider at (x, y)) whose TriggerControll lists the triggers.

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Section D: tapes, hint window, shop and billing, restore, achievements.
+// Tapes, hint window, shop and billing, restore, achievements.
 public class ShopTests : GameTest
 {
 	static GameObject Window(WindowState w) { return MainControl.current.GetComponent<MainControl>().windowList[(int)w]; }

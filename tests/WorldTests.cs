@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section B: triggers, taps on the world, props, unlocks, second playthrough, CachePool.</summary>
+/// <summary>Triggers, taps on the world, props, unlocks, second playthrough, CachePool.</summary>
 public class WorldTests : GameTest
 {
 	// A tap area at (x, 0) with a collider; its TriggerControll lists the triggers.
