@@ -14,7 +14,7 @@ public class ClickUnlock : TriggerObject {
         // 当gameId不是none的时候，重新设置解锁状态。
         // 有里面有判定锁的状态，如果已经解锁了，则不会触发效果.
         // unlock只会触发一次。除非两个ClickUnlock使用了一个Id
-        if (gameId != 0)
+        if (gameId != GameId.GAME_NONE)
         {
             isUnlock = UserData.GameIsUnLock(gameId);
         }
@@ -44,7 +44,7 @@ public class ClickUnlock : TriggerObject {
            //增加触发来解锁游戏的情况。略常见。
             base.TurnOn();
 
-            if (gameId != 0)
+            if (gameId != GameId.GAME_NONE)
             {
                 UserData.UnlockGame(gameId);
                 isUnlock = true;
@@ -61,7 +61,7 @@ public class ClickUnlock : TriggerObject {
 
         base.TurnOff();
 
-        if (gameId != 0)
+        if (gameId != GameId.GAME_NONE)
         {
             UserData.UnlockGame(gameId, false);
             isUnlock = false;

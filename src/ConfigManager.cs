@@ -51,8 +51,8 @@ public static class ConfigManager
 
     private static void ReadCSV(string name, InitCfgHandle handle)
     {
-        var f_levelRes = Resources.Load(name, typeof(TextAsset)) as TextAsset;
-        CSV cfgCsv = new CSV(f_levelRes.text);
+        var textAsset = Resources.Load(name, typeof(TextAsset)) as TextAsset;
+        CSV cfgCsv = new CSV(textAsset.text);
         handle(cfgCsv);
     }
 
@@ -229,9 +229,9 @@ public static class ConfigManager
         }
     }
 
-    public static LanguageVO GetLanguageConfig(LanguageId did)
+    public static LanguageVO GetLanguageConfig(LanguageId languageId)
     {
-        var id = ((int)did).ToString();
+        var id = ((int)languageId).ToString();
         return GetConfig<LanguageVO>(id, languageList);
     }
     #endregion
@@ -245,9 +245,9 @@ public static class ConfigManager
         }
     }
 
-    public static AchievementVO GetAchievementConfig(AchievementId did)
+    public static AchievementVO GetAchievementConfig(AchievementId achievementId)
     {
-        var id = ((int)did).ToString();
+        var id = ((int)achievementId).ToString();
         return GetConfig<AchievementVO>(id, achievementList);
     }
     #endregion
@@ -280,10 +280,10 @@ public static class ConfigManager
     /// <returns></returns>
     public static DialogId GetPropName(PropId pid)
     {
-        var p = 1001;
-        var x = (int)pid;
-        var startNum = 41001;
-        int finalValue = x - p + startNum;
+        var firstProp = (int)PropId.PROP_KEY;
+        var prop = (int)pid;
+        var startNum = (int)DialogId.propName_1;
+        int finalValue = prop - firstProp + startNum;
         return (DialogId)finalValue;
     }
 
@@ -294,10 +294,10 @@ public static class ConfigManager
     /// <returns></returns>
     public static DialogId GetPropHint(PropId pid)
     {
-        var p = 1001;
-        var x = (int)pid;
-        var startNum = 44001;
-        int finalValue = x - p + startNum;
+        var firstProp = (int)PropId.PROP_KEY;
+        var prop = (int)pid;
+        var startNum = (int)DialogId.prop_Hint1;
+        int finalValue = prop - firstProp + startNum;
         return (DialogId)finalValue;
     }
 

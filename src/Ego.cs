@@ -97,7 +97,7 @@ public static class Ego
         {
             GUIControl.ChangeSceneUI(SceneState.Game);
         }
-        if (!string.IsNullOrEmpty(loadingLevel) && !loadingLevel.Equals("28") && !loadingLevel.Equals("99"))
+        if (!string.IsNullOrEmpty(loadingLevel) && !loadingLevel.Equals(Config.END_LEVEL) && !loadingLevel.Equals(Config.END_LEVEL_2))
         {
             UserData.CurrentLevel = loadingLevel;
             UserData.HasData = true;

@@ -18,7 +18,7 @@ public class Game5_1 : BaseMiniGame
 
 	public DrawLine drawLine;
 
-	private int state = 0;
+	private int state = NONE_STATE;
 	private ArrayList linePoints;
 
 	protected override void OnStart()
@@ -34,7 +34,7 @@ public class Game5_1 : BaseMiniGame
 	void Reshoot()
 	{
 		CleanLine();
-		state = 0;
+		state = NONE_STATE;
 		Shoot(greenPoint.position,Vector2.right,LINE_ONE);
 		Shoot(redPoint.position,Vector2.right,LINE_TWO);
 

@@ -44,7 +44,7 @@ public class GotoLevel : TriggerObject {
     private void UpdateByUnlock()
     {
         jumpLevel = level;
-        if (gameId != 0) {
+        if (gameId != GameId.GAME_NONE) {
             if (UserData.GameIsUnLock(gameId)) {
                 jumpLevel = unlockLevel;
             }

@@ -15,7 +15,7 @@ public class PropArea : ClickArea {
 
     protected override void TurnOn (Vector3 worldPos)
     {
-        if (gameId != 0) {
+        if (gameId != GameId.GAME_NONE) {
             if (UserData.GameIsUnLock(gameId)) {
                 base.TurnOn(worldPos);
             }else {

@@ -139,7 +139,7 @@ public class TVHintWindow : EgoScreen
                 ShowAlert(DialogId.prop_Hint9991, hId);
                 break;
             case "9992":
-                ShowAlert((DialogId)45003, "1022");
+                ShowAlert(DialogId.prop_Hint9992, "1022");
                 break;
             default:
                 PropId propId = (PropId)System.Enum.Parse(typeof(PropId), hId);
