@@ -11,7 +11,7 @@ public class AchieveBoard : EgoScreen {
 	public SceneLabel titleLabel;
 	public SceneLabel descLabel;
 	public AudioClip showAudio;
-	private List<AchievementId> threadList = new List<AchievementId> ();
+	private List<AchievementId> pendingIds = new List<AchievementId> ();
 	
 	protected override void OnAwake ()
 	{
@@ -27,7 +27,7 @@ public class AchieveBoard : EgoScreen {
 
 	private void OnAchievementCompleteHandle (AchievementId id)
 	{
-		this.threadList.Add (id);
+		this.pendingIds.Add (id);
 		this.CheckNext ();
 	}
 
@@ -50,11 +50,11 @@ public class AchieveBoard : EgoScreen {
 	{
 		if (IsOpened)
 			return;
-		if (threadList.Count > 0) {
-			this.ShowBy (threadList [0]);
+		if (pendingIds.Count > 0) {
+			this.ShowBy (pendingIds [0]);
 			// The entry has already been removed when ShowBy returns, so an id with no loaded
 			// config is dropped without being shown and the next one is checked.
-			this.threadList.RemoveAt (0);
+			this.pendingIds.RemoveAt (0);
 			this.CheckNext ();
 		}
 	}

@@ -21,16 +21,16 @@ public class AchievementItem:BaseObject{
 		if (!achieveVO.inited)
 			return;
 
-		bool hasHide = AchievementManager.GetInstance ().IsFinish (achieveVO.id);
+		bool isFinished = AchievementManager.GetInstance ().IsFinish (achieveVO.id);
 		DialogId title = achieveVO.title;
 		DialogId desc = achieveVO.desc;
-		if (achieveVO.hide && !hasHide) {
+		if (achieveVO.hide && !isFinished) {
 			title = DialogId.achievement_title_Hidden;
 			desc = DialogId.achievement_desc_Hidden;
 		}
 		// Index 1 is used for finished and index 0 otherwise, so eyeTexs needs at least two
 		// entries.
-		eyeTex.mainTexture = hasHide?eyeTexs[1]:eyeTexs[0];
+		eyeTex.mainTexture = isFinished?eyeTexs[1]:eyeTexs[0];
 		eyeTex.MakePixelPerfect ();
 		titleLabel.ChangeDialog (title);
 		descLabel.ChangeDialog (desc);

@@ -25,13 +25,13 @@ public class AchievementUI:EgoScreen{
 			achItems = new List<AchievementItem >();		
 			EgoTool.CleanChildren(grid.transform);		
 			foreach(KeyValuePair<string,AchievementVO> pair in ConfigManager.AchievementList){
-				AchievementVO things = pair.Value;
+				AchievementVO vo = pair.Value;
 				GameObject itemObj = EgoTool.Instance(achieveItemPrefab, grid.transform);
 				// An order of 0 falls back to the numeric id, so an entry with order 0 and id
 				// value 7 is named "item-7".
-				itemObj.name="item-"+(things.order == 0?((int)things.id).ToString():things.order.ToString());
+				itemObj.name="item-"+(vo.order == 0?((int)vo.id).ToString():vo.order.ToString());
 				AchievementItem item = itemObj.GetComponent<AchievementItem>();	
-				item.achieveVO = things;
+				item.achieveVO = vo;
 				item.UpdateProperty();
 				achItems.Add(item);
 			}	

@@ -13,10 +13,10 @@ public class ActiveByPlatform : BaseObject
     {
         base.OnAwake();
 
-        bool vv = System.Array.IndexOf(activePlatforms, Application.platform) != -1;
+        bool isActivePlatform = System.Array.IndexOf(activePlatforms, Application.platform) != -1;
 
-        SetTargetActive(targets, vv);
-        SetTargetActive(exceptTargets, !vv);
+        SetTargetActive(targets, isActivePlatform);
+        SetTargetActive(exceptTargets, !isActivePlatform);
     }
 
     private void SetTargetActive(GameObject[] objs, bool value)

@@ -81,7 +81,7 @@ public class Block19_2 : BaseObject
         int x = (int)index.a;
         int y = (int)index.b;
 
-        int maxXX = 0, maxYY = 0;
+        int maxX = 0, maxY = 0;
 
         int indexX = (int)matchIndex.a;
         int indexY = (int)matchIndex.b;
@@ -90,21 +90,21 @@ public class Block19_2 : BaseObject
         {
             case Block19_2.Direction.Horizontal:
 
-                maxXX = x + value.count;
+                maxX = x + value.count;
 
                 if( indexY != y ) // 行需要一致
                     return false;
 
-                return indexX >= x && indexX < maxXX;
+                return indexX >= x && indexX < maxX;
 
 
             case Block19_2.Direction.Vertical:
-                maxYY = y + value.count;
+                maxY = y + value.count;
 
                 if( indexX != x ) // 列需要一致
                     return false;
 
-                return indexY >= y && indexY < maxYY;
+                return indexY >= y && indexY < maxY;
         }
 
         return false;

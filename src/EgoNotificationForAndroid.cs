@@ -31,7 +31,7 @@ public class EgoNotificationForAndroid
     }
     public static void CleanNotifications()
     {
-        for (int i = notifyList.Count, j = 0; j < i; j++)
+        for (int count = notifyList.Count, j = 0; j < count; j++)
         {
             int id = (int)notifyList[j];
             CancleNotification(id, false);

@@ -190,32 +190,32 @@ public class Game19_2 : BaseMiniGame
 
         if( isDragH )
         {            
-            EgoPoint2 lastIndex = dragItem.index;
-            lastIndex.a = limitIndex.a;
+            EgoPoint2 lowIndex = dragItem.index;
+            lowIndex.a = limitIndex.a;
 
-            EgoPoint2 nextIndex = dragItem.index;
-            nextIndex.a = limitIndex.b;
+            EgoPoint2 highIndex = dragItem.index;
+            highIndex.a = limitIndex.b;
  
             // The limits become the world positions of the first cell at the two end columns, and
             // newPos.x is held between them.
-            float limitminX = terrain.GetPosByIndex(lastIndex).x;
-            float limitmaxX = terrain.GetPosByIndex(nextIndex).x;
+            float limitminX = terrain.GetPosByIndex(lowIndex).x;
+            float limitmaxX = terrain.GetPosByIndex(highIndex).x;
 
             newPos.x = Mathf.Max(limitminX, newPos.x);
             newPos.x = Mathf.Min(limitmaxX, newPos.x);
         }
         else
         {
-            EgoPoint2 lastIndex = dragItem.index;
-            lastIndex.b = limitIndex.a;
+            EgoPoint2 lowIndex = dragItem.index;
+            lowIndex.b = limitIndex.a;
 
-            EgoPoint2 nextIndex = dragItem.index;
-            nextIndex.b = limitIndex.b;
+            EgoPoint2 highIndex = dragItem.index;
+            highIndex.b = limitIndex.b;
 
             // Here the lower row index gives the larger world y, so limitIndex.a sets the top
             // bound and limitIndex.b the bottom one.
-            float limitmaxY = terrain.GetPosByIndex(lastIndex).y;
-            float limitminY = terrain.GetPosByIndex(nextIndex).y;
+            float limitmaxY = terrain.GetPosByIndex(lowIndex).y;
+            float limitminY = terrain.GetPosByIndex(highIndex).y;
 
             newPos.y = Mathf.Max(limitminY, newPos.y);
             newPos.y = Mathf.Min(limitmaxY, newPos.y);

@@ -148,18 +148,16 @@ public class PropHintUI : BaseObject
         {
             GameObject go = EgoTool.Instance(pointPrefab, pointGrid.transform);
             go.name = (i + 1).ToString();
-            UISprite p = go.GetComponent<UISprite>();
-
-            points.Add(p);
+            points.Add(go.GetComponent<UISprite>());
         }
 
         pointGrid.repositionNow = true;
 
-        // cell is the number of lines the items fill, and sizeCount / grid.maxPerLine is the
-        // number of lines one page shows; with 14 items, maxPerLine 2 and sizeCount 6, cell is 7
+        // lineCount is the number of lines the items fill, and sizeCount / grid.maxPerLine is the
+        // number of lines one page shows; with 14 items, maxPerLine 2 and sizeCount 6, lineCount is 7
         // and maxWidth is (7 - 3) * cellWidth, that is 4 cells.
-        int cell = (int)Mathf.Ceil((float)items.Count / grid.maxPerLine);
-        maxWidth = Mathf.Max(0, (cell - sizeCount / grid.maxPerLine) * grid.cellWidth);
+        int lineCount = (int)Mathf.Ceil((float)items.Count / grid.maxPerLine);
+        maxWidth = Mathf.Max(0, (lineCount - sizeCount / grid.maxPerLine) * grid.cellWidth);
     }
 
     private void UpdateState()
@@ -236,10 +234,9 @@ public class PropHintUI : BaseObject
     #endregion
 
     #region privates2
-    private void Move(int page)
+    private void Move(int delta)
     {
-        int mPage = curPage + page;
-        MoveTo(mPage);
+        MoveTo(curPage + delta);
     }
 
     /// <summary>

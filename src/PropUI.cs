@@ -131,8 +131,7 @@ public class PropUI : BaseObject
             {
                 index = propList.Length - 1;
             }
-            PropId propId = propList[index];
-            ChangeTexture(propId);
+            ChangeTexture(propList[index]);
         }
         else
         {
@@ -184,9 +183,9 @@ public class PropUI : BaseObject
         propNameTween.gameObject.SetActive(false);
     }
 
-    void ChangeTexture(PropId propId, bool strong)
+    void ChangeTexture(PropId propId, bool force)
     {
-        if (curPropId == propId && !strong)
+        if (curPropId == propId && !force)
             return;
         curPropId = propId;
 

@@ -138,12 +138,12 @@ public class QuetzalList : BaseObject {
 	/// from (1,0) to (0,0), then node3 from (2,0) to (1,0). A moved piece that is neither head nor
 	/// tail drags no others.
 	/// </summary>
-	void UpdateExpect(QuetzalItem expect) {
-		if (expect.isHead) {
-			for (QuetzalItem item = expect.child; item != null; item = item.child)
+	void UpdateExpect(QuetzalItem moved) {
+		if (moved.isHead) {
+			for (QuetzalItem item = moved.child; item != null; item = item.child)
 				UpdateTo (item, item.parent.oldIndex);
-		} else if (expect.isChild) {
-			for (QuetzalItem item = expect.parent; item != null; item = item.parent)
+		} else if (moved.isChild) {
+			for (QuetzalItem item = moved.parent; item != null; item = item.parent)
 				UpdateTo (item, item.child.oldIndex);
 		}
 	}

@@ -320,8 +320,8 @@ public class UserData
                 deleteKeys.Add(animKey);
             }
 
-            string[] propList = Enum.GetNames(typeof(PropId));
-            foreach (string propKey in propList)
+            string[] propNames = Enum.GetNames(typeof(PropId));
+            foreach (string propKey in propNames)
             {
                 deleteKeys.Add(propKey);
                 deleteKeys.Add("G_" + propKey);
@@ -384,10 +384,10 @@ public class UserData
     public static PropId[] GetPropList(bool onlyHave)
     {
         // With onlyHave false, every PropId is returned, PROP_NONE included.
-        PropId[] propList = (PropId[])Enum.GetValues(typeof(PropId));
-        if (!onlyHave) return propList;
+        PropId[] allProps = (PropId[])Enum.GetValues(typeof(PropId));
+        if (!onlyHave) return allProps;
         List<PropId> itemList = new List<PropId>();
-        foreach (PropId p in propList)
+        foreach (PropId p in allProps)
         {
             // HasProp goes through GetPropCount, so this loop loads every prop into the cache.
             if (!HasProp(p)) continue;
