@@ -88,9 +88,7 @@ public class BaseTerrain : BaseObject {
 			return null;
 		}
 		
-		GameObject obj = EgoTool.Instance(terrainObj, parent);
-		
-		return obj;
+		return EgoTool.Instance(terrainObj, parent);
 	}
 	
 	/// <summary>

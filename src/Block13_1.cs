@@ -94,8 +94,7 @@ public class Block13_1 : BaseObject {
 	
 	public void SetToTop ()
 	{
-		String layer = "ForeLayer";
-		spRender.sortingLayerName = layer;
+		spRender.sortingLayerName = "ForeLayer";
 		spRender.sortingOrder = 0;
 	}
 	

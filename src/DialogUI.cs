@@ -26,8 +26,7 @@ public class DialogUI : EgoScreen
         curDialogId = dialogId;
         transform.position = param.position;
         var dialog = ConfigManager.GetDialogConfig(dialogId);
-        var text = dialog.dialog;
-        dialogText.text = text;
+        dialogText.text = dialog.dialog;
         direction = param.direction;
         UpdateSize();
         ShowScreen();

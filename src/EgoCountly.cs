@@ -52,10 +52,8 @@ public class EgoCountly : BaseObject
     {
         base.OnStart();
         string appKey = null;
-        string countlyKey = null;
         string channelId = string.Empty;
         appKey = umengAndroidAppKey;
-        countlyKey = countlyAndroidAppKey;
         channelId = PayAndroid.getInstance().GetUmengChannel();
         UnityEngine.Debug.Log("当前渠道:" + channelId);
         Umeng.Analytics.StartWithAppKeyAndChannelId(appKey, channelId);
@@ -100,7 +98,6 @@ public class EgoCountly : BaseObject
 
     public static void SendEvent(string eventName, params string[] param)
     {
-        string msg = eventName;
         // With no params the join gives an empty string, which becomes "empty"; SendEvent("riji",
         // "a", "b") sends the value "a_b".
         string value = string.Join("_", param);

@@ -84,8 +84,7 @@ public static class EgoTool {
 	public static Vector3 WorldToNGUIPosition(Vector3 from,Camera camera){
 		Vector3 screenPos=Camera.main.WorldToScreenPoint(from);
 		screenPos.z=0;//nguiCamera距离UI为0
-		Vector3 targetPos=camera.ScreenToWorldPoint(screenPos);
-		return targetPos;
+		return camera.ScreenToWorldPoint(screenPos);
 	}
 
 	public static Vector3 NGUIToWorldPosition(Vector3 from){
@@ -94,8 +93,7 @@ public static class EgoTool {
 
 	public static Vector3 NGUIToWorldPosition(Vector3 from,Camera camera){
 		Vector3 screenPos=camera.WorldToScreenPoint(from);
-		Vector3 targetPos=Camera.main.ScreenToWorldPoint(screenPos);
-		return targetPos;
+		return Camera.main.ScreenToWorldPoint(screenPos);
 	}
 
 	public static GameObject Instance(GameObject obj,Transform parent){

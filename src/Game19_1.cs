@@ -53,13 +53,11 @@ public class Game19_1 : BaseMiniGame
         base.OnReturnDataByAwake();
         if (CachePool.data_Game19_1_left != null)
         {
-            bool[] states = CachePool.data_Game19_1_left.ToArray();
-            states1 = states;
+            states1 = CachePool.data_Game19_1_left.ToArray();
         }
         if (CachePool.data_Game19_1_right != null)
         {
-            bool[] states = CachePool.data_Game19_1_right.ToArray();
-            states2 = states;
+            states2 = CachePool.data_Game19_1_right.ToArray();
         }
     }
 

@@ -35,8 +35,7 @@ public class Game9_1 : BaseMiniGame
 	{
 		if(data!=null)
 		{
-			bool[] states = data.ToArray();
-			blockList.states = states;
+			blockList.states = data.ToArray();
 		}
 	}
 	void BlockListChanged()

@@ -344,9 +344,7 @@ public static class PlayerPrefsPS4
         BinaryWriter w = new BinaryWriter(_MW);
         w.Write(value);
         w.Close();
-        byte[] ToSave = _MW.GetBuffer();
-
-        return ToSave;
+        return _MW.GetBuffer();
 
     }
     /// <summary>

@@ -22,8 +22,7 @@ public class PropAreaExtra : PropArea {
 
     public PropId CurrentProp {
         get {
-            PropId prop = UserData.GetExtraPropArea(key);
-            return prop;
+            return UserData.GetExtraPropArea(key);
         }
         set {
             UserData.SetExtraPropArea(key, value);

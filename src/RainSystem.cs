@@ -85,8 +85,7 @@ public class RainSystem : BaseObject
         // schedule one.
         CancelInvoke("Flash");
 
-        float time = UnityEngine.Random.Range(flashDelayMin, flashDelayMax);
-        Invoke("Flash", time);
+        Invoke("Flash", UnityEngine.Random.Range(flashDelayMin, flashDelayMax));
     }
 
     private void Flash()

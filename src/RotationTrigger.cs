@@ -68,8 +68,7 @@ public class RotationTrigger : TriggerObject {
     public Vector3 CurRotation
     {
         get { 
-            var euler = transform.eulerAngles;
-            return euler; 
+            return transform.eulerAngles; 
         }
     }
 

@@ -34,8 +34,7 @@ public class SceneLabel : BaseObject
     {
         if (dialogId.Equals(DialogId.none))
             return;
-        DialogVO dialogVO = ConfigManager.GetDialogConfig(dialogId);
-        ChangeText(dialogVO.dialog);
+        ChangeText(ConfigManager.GetDialogConfig(dialogId).dialog);
     }
 
     public void ChangeDialog(DialogId id)

@@ -40,8 +40,7 @@ public class SequenceChangeDialog : TriggerObject
         {
             index = loopPlay ? dialogs.Length-1 : 0;
         }
-        DialogId dialogId = GetDialog(index);
-        label.ChangeDialog(dialogId);
+        label.ChangeDialog(GetDialog(index));
     }
 
     DialogId GetDialog(int index)

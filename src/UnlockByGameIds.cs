@@ -9,8 +9,7 @@ public class UnlockByGameIds : UnlockCheck
 		base.Unlock ();
 		if (!unlockGameId.Equals (GameId.GAME_NONE))
 		{
-			bool isUnlock = UserData.GameIsUnLock (unlockGameId);
-			if (!isUnlock)
+			if (!UserData.GameIsUnLock (unlockGameId))
 			{
 				UserData.UnlockGame (unlockGameId);
 			}
